@@ -1,0 +1,234 @@
+// Stand-in for the trade centre, an outside server that can't be had here: it answers the
+// client's XML requests from data.xml by the generic rules of shared/protocol.md.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Xml;
+
+namespace TradeServer
+{
+    /// <summary>
+    /// 交易中心替身：按data.xml应答XML请求
+    /// </summary>
+    public class TradeServer
+    {
+        /// <summary>
+        /// 默认监听地址
+        /// </summary>
+        public const string DefaultPrefix = "http://127.0.0.1:16900/";
+        private static readonly string[] fixedTags = { "U", "SI", "PN", "PS", "SF", "ISD", "AD", "OT", "UT" };
+        private readonly Encoding encoding = Encoding.GetEncoding("GBK");
+        private readonly XmlDocument data = new XmlDocument();
+        private readonly object dataLock = new object();
+        /// <summary>
+        /// 计算或修改数据的协议：请求字段、保存的REP、应答的REP
+        /// </summary>
+        private readonly Dictionary<string, Action<Dictionary<string, string>, XmlElement, XmlElement>> handlers =
+            new Dictionary<string, Action<Dictionary<string, string>, XmlElement, XmlElement>>();
+        private HttpListener listener;
+
+        /// <summary>
+        /// 读取数据文件，默认为程序目录下的data.xml
+        /// </summary>
+        public TradeServer(string dataPath = null)
+        {
+            data.Load(dataPath ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml"));
+        }
+
+        /// <summary>
+        /// 在指定地址上开始监听
+        /// </summary>
+        public void Start(string prefix)
+        {
+            listener = new HttpListener();
+            listener.Prefixes.Add(prefix);
+            listener.Start();
+            new Thread(Listen) { IsBackground = true }.Start(listener);
+        }
+
+        /// <summary>
+        /// 停止监听
+        /// </summary>
+        public void Stop()
+        {
+            listener.Close();
+        }
+
+        private void Listen(object state)
+        {
+            HttpListener current = (HttpListener)state;
+            while (current.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = current.GetContext();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+                string request;
+                using (StreamReader reader = new StreamReader(context.Request.InputStream, encoding))
+                {
+                    request = reader.ReadToEnd();
+                }
+                byte[] reply = encoding.GetBytes(Answer(request));
+                context.Response.ContentType = "text/xml; charset=GBK";
+                context.Response.ContentLength64 = reply.Length;
+                context.Response.OutputStream.Write(reply, 0, reply.Length);
+                context.Response.Close();
+            }
+        }
+
+        /// <summary>
+        /// 由请求XML计算应答XML
+        /// </summary>
+        public string Answer(string requestXml)
+        {
+            string name = string.Empty;
+            Dictionary<string, string> fields = new Dictionary<string, string>();
+            try
+            {
+                XmlDocument request = new XmlDocument();
+                request.LoadXml(requestXml);
+                XmlElement req = (XmlElement)request.SelectSingleNode("ZENVOVEL/REQ");
+                name = req.GetAttribute("name");
+                foreach (XmlElement field in req.ChildNodes.OfType<XmlElement>().Where(e => !e.HasChildNodes || e.FirstChild is XmlText))
+                {
+                    fields[field.Name] = field.InnerText;
+                }
+            }
+            catch (XmlException exp)
+            {
+                return Failure(name, "请求格式错误：" + exp.Message);
+            }
+            lock (dataLock)
+            {
+                XmlElement stored = data.SelectNodes("DATA/REP").OfType<XmlElement>().FirstOrDefault(r => r.GetAttribute("name") == name);
+                if (stored == null)
+                {
+                    return Failure(name, "未知的协议：" + name);
+                }
+                XmlDocument doc = new XmlDocument();
+                XmlElement root = doc.CreateElement("ZENVOVEL");
+                doc.AppendChild(root);
+                XmlElement rep = (XmlElement)root.AppendChild(doc.ImportNode(stored, true));
+                XmlElement result = Child(rep, "RESULT");
+                if (result.SelectSingleNode("RETCODE") == null)
+                {
+                    Child(result, "RETCODE").InnerText = "0";
+                }
+                XmlElement list = rep.SelectSingleNode("RESULTLIST") as XmlElement;
+                if (list != null)
+                {
+                    ApplyRows(list, fields);
+                    Child(result, "TTLREC").InnerText = list.SelectNodes("REC").Count.ToString();
+                    Page(list, fields);
+                }
+                Action<Dictionary<string, string>, XmlElement, XmlElement> handler;
+                if (handlers.TryGetValue(name, out handler))
+                {
+                    handler(fields, stored, rep);
+                }
+                return doc.OuterXml;
+            }
+        }
+
+        private static void ApplyRows(XmlElement list, Dictionary<string, string> fields)
+        {
+            List<XmlElement> rows = list.SelectNodes("REC").OfType<XmlElement>().ToList();
+            foreach (KeyValuePair<string, string> field in fields.Where(f => !fixedTags.Contains(f.Key) && f.Value != string.Empty))
+            {
+                if (rows.Any(r => r.SelectSingleNode(field.Key) != null))
+                {
+                    rows = rows.Where(r => Text(r, field.Key) == field.Value).ToList();
+                }
+            }
+            string sortField;
+            if (fields.TryGetValue("SF", out sortField) && sortField != string.Empty)
+            {
+                double number;
+                bool numeric = rows.All(r => double.TryParse(Text(r, sortField), out number));
+                IEnumerable<XmlElement> sorted = numeric
+                    ? rows.OrderBy(r => double.Parse(Text(r, sortField))).ToList()
+                    : rows.OrderBy(r => Text(r, sortField), StringComparer.Ordinal).ToList();
+                string isd, ad;
+                if ((fields.TryGetValue("ISD", out isd) && isd == "-1") || (fields.TryGetValue("AD", out ad) && ad == "1"))
+                {
+                    sorted = sorted.Reverse();
+                }
+                rows = sorted.ToList();
+            }
+            foreach (XmlNode row in list.SelectNodes("REC"))
+            {
+                list.RemoveChild(row);
+            }
+            rows.ForEach(r => list.AppendChild(r));
+        }
+
+        private static void Page(XmlElement list, Dictionary<string, string> fields)
+        {
+            string pn, ps;
+            int page, size;
+            if (fields.TryGetValue("PN", out pn) && fields.TryGetValue("PS", out ps)
+                && int.TryParse(pn, out page) && int.TryParse(ps, out size) && page > 0 && size > 0)
+            {
+                List<XmlNode> rows = list.SelectNodes("REC").OfType<XmlNode>().ToList();
+                for (int i = 0; i < rows.Count; i++)
+                {
+                    if (i < (page - 1) * size || i >= page * size)
+                    {
+                        list.RemoveChild(rows[i]);
+                    }
+                }
+            }
+        }
+
+        private static string Text(XmlNode row, string tag)
+        {
+            XmlNode node = row.SelectSingleNode(tag);
+            return node == null ? string.Empty : node.InnerText;
+        }
+
+        /// <summary>
+        /// 取子节点，没有时新建
+        /// </summary>
+        private static XmlElement Child(XmlElement parent, string name)
+        {
+            XmlElement child = parent.SelectSingleNode(name) as XmlElement;
+            return child ?? (XmlElement)parent.AppendChild(parent.OwnerDocument.CreateElement(name));
+        }
+
+        private static string Failure(string name, string message)
+        {
+            XmlDocument doc = new XmlDocument();
+            XmlElement rep = (XmlElement)doc.AppendChild(doc.CreateElement("ZENVOVEL")).AppendChild(doc.CreateElement("REP"));
+            rep.SetAttribute("name", name);
+            XmlElement result = (XmlElement)rep.AppendChild(doc.CreateElement("RESULT"));
+            Child(result, "RETCODE").InnerText = "-1";
+            Child(result, "MESSAGE").InnerText = message;
+            return doc.OuterXml;
+        }
+
+        /// <summary>
+        /// 在第一个参数(默认http://127.0.0.1:16900/)上运行，回车停止
+        /// </summary>
+        public static void Main(string[] args)
+        {
+            string prefix = args.Length > 0 ? args[0] : DefaultPrefix;
+            TradeServer server = new TradeServer();
+            server.Start(prefix);
+            Console.WriteLine("TradeServer listening on " + prefix);
+            if (Console.In.ReadLine() == null)
+            {
+                Thread.Sleep(Timeout.Infinite);
+            }
+            server.Stop();
+        }
+    }
+}
