@@ -5,6 +5,8 @@ using CommunicateHttpXML.Communicate;
 using UtilLog.Enum;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     /// <summary>
