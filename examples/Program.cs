@@ -15,6 +15,9 @@ namespace Examples
         {
             switch (args.Length > 0 ? args[0] : string.Empty)
             {
+                case "services":
+                    ServicesExample.Run();
+                    break;
                 default:
                     Console.WriteLine("usage: Examples.exe services|showcontent|hq");
                     break;
