@@ -1,0 +1,11 @@
+using TimebargainProtocol.Zenvovel.VO.TimebargainResultCollectionVO.TimebargainDeliveryResultCollectionVO;
+
+namespace TimebargainProtocol.Zenvovel.VO.TimebargainResultCollectionVO
+{
+    /// <summary>
+    /// 交收委托单记录集合
+    /// </summary>
+    public class DeliveryOrderQueryResultList : TimebargainResultList<DeliveryOrderQueryResultCollectionVO>
+    {
+    }
+}
