@@ -17,6 +17,7 @@ namespace Examples
             {
                 case "services":
                     ServicesExample.Run();
+                    TimebargainExample.Run();
                     break;
                 default:
                     Console.WriteLine("usage: Examples.exe services|showcontent|hq");
