@@ -19,6 +19,9 @@ namespace Examples
                     ServicesExample.Run();
                     TimebargainExample.Run();
                     break;
+                case "hq":
+                    HqExample.Run();
+                    break;
                 default:
                     Console.WriteLine("usage: Examples.exe services|showcontent|hq");
                     break;
