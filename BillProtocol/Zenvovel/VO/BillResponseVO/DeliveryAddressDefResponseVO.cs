@@ -1,0 +1,20 @@
+using CommunicateInterface.Zenvovel.VO.XmlVO;
+
+namespace BillProtocol.Zenvovel.VO.BillResponseVO
+{
+    /// <summary>
+    /// 提货地址删除响应VO
+    /// </summary>
+    public class DeliveryAddressDefResponseVO : ResponseVO
+    {
+        private ResultVO RESULT;
+
+        /// <summary>
+        /// 返回结果
+        /// </summary>
+        public ResultVO Result
+        {
+            get { return RESULT; }
+        }
+    }
+}
