@@ -37,6 +37,40 @@ namespace TradeServer
         public TradeServer(string dataPath = null)
         {
             data.Load(dataPath ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.xml"));
+            handlers["systime_query"] = (fields, stored, rep) =>
+            {
+                Child(Child(rep, "RESULT"), "CD").InnerText = DateTime.Now.ToString("yyyyMMdd");
+                Child(Child(rep, "RESULT"), "CT").InnerText = DateTime.Now.ToString("HH:mm:ss");
+            };
+            handlers["deliveryaddress_def"] = ChangeDeliveryAddress;
+        }
+
+        /// <summary>
+        /// 删除(OT为1)或更新(OT为2)保存的提货地址；地址ID不存在时返回-2
+        /// </summary>
+        private void ChangeDeliveryAddress(Dictionary<string, string> fields, XmlElement stored, XmlElement rep)
+        {
+            string addressID, operateType;
+            fields.TryGetValue("AI", out addressID);
+            fields.TryGetValue("OT", out operateType);
+            XmlElement row = data.SelectNodes("DATA/REP[@name='deliveryaddress_query']/RESULTLIST/REC").OfType<XmlElement>()
+                .FirstOrDefault(r => Text(r, "AI") == addressID);
+            if (row == null)
+            {
+                Child(Child(rep, "RESULT"), "RETCODE").InnerText = "-2";
+                Child(Child(rep, "RESULT"), "MESSAGE").InnerText = "提货地址不存在：" + addressID;
+            }
+            else if (operateType == "1")
+            {
+                row.ParentNode.RemoveChild(row);
+            }
+            else
+            {
+                foreach (KeyValuePair<string, string> field in fields.Where(f => !fixedTags.Contains(f.Key)))
+                {
+                    Child(row, field.Key).InnerText = field.Value;
+                }
+            }
         }
 
         /// <summary>
