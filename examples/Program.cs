@@ -18,6 +18,7 @@ namespace Examples
                 case "services":
                     ServicesExample.Run();
                     TimebargainExample.Run();
+                    BillExample.Run();
                     break;
                 case "hq":
                     HqExample.Run();
