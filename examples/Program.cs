@@ -15,6 +15,7 @@ namespace Examples
         {
             switch (args.Length > 0 ? args[0] : string.Empty)
             {
+                case "showcontent": ShowContentExample.Run(); break;
                 default:
                     Console.WriteLine("usage: Examples.exe services|showcontent|hq");
                     break;

@@ -65,7 +65,7 @@ namespace UserMessageView.SelfControl
             this.Font = SysFont.GetFont(EFontSize.SixTeen, CreateGraphics());
             // Text wraps at the client width less 10 pixels, and the control then resizes itself
             // to fit. A measured height of 40 gives Height 60.
-            SizeF size = pe.Graphics.MeasureString(this.Text, this.Font, BodyBounds.Width - 10);
+            SizeF size = pe.Graphics.MeasureString(this.Text.Length < 1 ? "请输入要显示文本" : this.Text, this.Font, BodyBounds.Width - 10);
             _RectContext = new Rectangle(this.BodyBounds.X+3, this.BodyBounds.Y+5, (int)size.Width+10, (int)size.Height);
             // Changing Height here raises OnResize, which paints again through its own Graphics.
             this.Height = this._RectContext.Height + 20;
