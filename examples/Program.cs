@@ -23,6 +23,9 @@ namespace Examples
                 case "hq":
                     HqExample.Run();
                     break;
+                case "showcontent":
+                    ShowContentExample.Run();
+                    break;
                 default:
                     Console.WriteLine("usage: Examples.exe services|showcontent|hq");
                     break;
