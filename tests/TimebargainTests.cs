@@ -85,6 +85,7 @@ namespace Tests
         {
             var commodities = new CommodityInfoQueryService().QueryCommodityInfoBySync(new CommodityInfoQueryConditionVO());
             Assert.Equal(new[] { "白银", "电解铜", "铝锭" }, commodities.ConvertAll(c => c.CommodityName));
+            Assert.Equal(new[] { "AG01", "CU01", "AL01" }, SYSCommon.CommonMemoryData.GetInstance().CommodityInfoList.ConvertAll(c => c.CommodityID));
         }
 
         [Fact]

@@ -143,6 +143,7 @@ namespace TimebargainService.Service.TimebargainTradeService
             }
             // The response's own collection is returned as is. No copy is made here.
             commodityInfoList = commodityQueryResponseVO.ResultList.ResultCollection;
+            GetCommodityInfoList(commodityInfoList);
             return commodityInfoList;
         }
 
