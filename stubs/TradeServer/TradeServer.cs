@@ -19,7 +19,7 @@ namespace TradeServer
         /// <summary>
         /// 默认监听地址
         /// </summary>
-        public const string DefaultPrefix = "http://127.0.0.1:16900/";
+        private const string DefaultPrefix = "http://127.0.0.1:16900/";
         private static readonly string[] fixedTags = { "U", "SI", "PN", "PS", "SF", "ISD", "AD", "OT", "UT" };
         private readonly Encoding encoding = Encoding.GetEncoding("GBK");
         private readonly XmlDocument data = new XmlDocument();
@@ -122,7 +122,7 @@ namespace TradeServer
         /// <summary>
         /// 由请求XML计算应答XML
         /// </summary>
-        public string Answer(string requestXml)
+        private string Answer(string requestXml)
         {
             string name = string.Empty;
             Dictionary<string, string> fields = new Dictionary<string, string>();
