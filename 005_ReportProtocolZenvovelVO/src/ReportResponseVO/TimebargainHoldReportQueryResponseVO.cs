@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using CommunicateInterface.Zenvovel.VO.XmlVO;
+using ReportProtocol.Zenvovel.VO.ReportResultCollectionVO;
 
 namespace ReportProtocol.Zenvovel.VO.ReportResponseVO
 {
@@ -8,6 +10,7 @@ namespace ReportProtocol.Zenvovel.VO.ReportResponseVO
     public class TimebargainHoldReportQueryResponseVO : ResponseVO
     {
         private ResultVO RESULT;
+        private TimebargainHoldReportQueryResultList RESULTLIST;
 
         /// <summary>
         /// 返回结果
@@ -15,6 +18,30 @@ namespace ReportProtocol.Zenvovel.VO.ReportResponseVO
         public ResultVO Result
         {
             get { return RESULT; }
+        }
+
+        /// <summary>
+        /// 返回记录集合
+        /// </summary>
+        public TimebargainHoldReportQueryResultList ResultList
+        {
+            get { return RESULTLIST; }
+        }
+    }
+
+    /// <summary>
+    /// 定价持仓汇总查询记录集合
+    /// </summary>
+    public class TimebargainHoldReportQueryResultList
+    {
+        private List<TimebargainHoldReportQueryResultCollectionVO> REC;
+
+        /// <summary>
+        /// 记录
+        /// </summary>
+        public List<TimebargainHoldReportQueryResultCollectionVO> ResultCollection
+        {
+            get { return REC; }
         }
     }
 }

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using CommunicateInterface.Zenvovel.VO.XmlVO;
+using ReportProtocol.Zenvovel.VO.ReportResultCollectionVO;
 
 namespace ReportProtocol.Zenvovel.VO.ReportResponseVO
 {
@@ -8,6 +10,7 @@ namespace ReportProtocol.Zenvovel.VO.ReportResponseVO
     public class TimebargainOrderReportQueryResponseVO : ResponseVO
     {
         private ResultVO RESULT;
+        private TimebargainOrderReportQueryResultList RESULTLIST;
 
         /// <summary>
         /// 返回结果
@@ -15,6 +18,30 @@ namespace ReportProtocol.Zenvovel.VO.ReportResponseVO
         public ResultVO Result
         {
             get { return RESULT; }
+        }
+
+        /// <summary>
+        /// 返回记录集合
+        /// </summary>
+        public TimebargainOrderReportQueryResultList ResultList
+        {
+            get { return RESULTLIST; }
+        }
+    }
+
+    /// <summary>
+    /// 定价订单查询记录集合
+    /// </summary>
+    public class TimebargainOrderReportQueryResultList
+    {
+        private List<TimebargainOrderReportQueryResultCollectionVO> REC;
+
+        /// <summary>
+        /// 记录
+        /// </summary>
+        public List<TimebargainOrderReportQueryResultCollectionVO> ResultCollection
+        {
+            get { return REC; }
         }
     }
 }

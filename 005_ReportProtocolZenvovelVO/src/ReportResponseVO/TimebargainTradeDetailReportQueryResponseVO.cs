@@ -8,6 +8,7 @@ namespace ReportProtocol.Zenvovel.VO.ReportResponseVO
     public class TimebargainTradeDetailReportQueryResponseVO : ResponseVO
     {
         private ResultVO RESULT;
+        private TimebargainTradeReportQueryResultList RESULTLIST;
 
         /// <summary>
         /// 返回结果
@@ -15,6 +16,14 @@ namespace ReportProtocol.Zenvovel.VO.ReportResponseVO
         public ResultVO Result
         {
             get { return RESULT; }
+        }
+
+        /// <summary>
+        /// 返回记录集合
+        /// </summary>
+        public TimebargainTradeReportQueryResultList ResultList
+        {
+            get { return RESULTLIST; }
         }
     }
 }
