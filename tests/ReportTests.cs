@@ -32,31 +32,35 @@ namespace Tests
             CommonMemoryData.GetInstance().SetCurUserInfo(new UserInfoVO { UserID = userID, UserLogoedInfo = new UserLogoedInfoVO { SessionID = sessionID } });
         }
 
-        private static T Condition<T>(int page, long size) where T : ReportConditionVO, new()
+        private static T Condition<T>(int page, long size, string sortField) where T : ReportConditionVO, new()
         {
-            return new T { Curpage = page, PageNum = size, SortField = "QTY", SortDirect = -1 };
+            return new T { Curpage = page, PageNum = size, SortField = sortField, SortDirect = -1 };
         }
 
         [Fact]
-        public void HoldReportCountsRows()
+        public void HoldReportListsAPageOfRows()
         {
-            var response = new TimebargainHoldReportService().TimebargainHoldReportQuerySycn(Condition<TimebargainHoldReportConditionVO>(1, 2));
-            Assert.Equal(0, response.Result.RetCode);
-            Assert.Equal(3, response.Result.TotalCount);
-        }
-
-        [Fact]
-        public void HoldDetailReportCountsRows()
-        {
-            var response = new TimebargainHoldDetailReportService().TimebargainHoldDetailReportQuerySycn(Condition<TimebargainHoldDetailReportConditionVO>(2, 3));
+            var response = new TimebargainHoldReportService().TimebargainHoldReportQuerySycn(Condition<TimebargainHoldReportConditionVO>(1, 2, "QTY"));
             Assert.Equal(5, response.Result.TotalCount);
+            Assert.Equal(new[] { "20261210 AG01 1 35", "20261211 AG01 1 30" },
+                response.ResultList.ResultCollection.ConvertAll(r => r.TradeDay + " " + r.CommodityID + " " + r.BuySell + " " + r.Quantity));
         }
 
         [Fact]
-        public void OrderReportCountsRows()
+        public void HoldDetailReportListsTheSecondPage()
         {
-            var response = new TimebargainOrderReportService().TimebargainOrderReportQuerySycn(Condition<TimebargainOrderReportConditionVO>(1, 10));
-            Assert.Equal(4, response.Result.TotalCount);
+            var response = new TimebargainHoldDetailReportService().TimebargainHoldDetailReportQuerySycn(Condition<TimebargainHoldDetailReportConditionVO>(2, 3, "QTY"));
+            Assert.Equal(5, response.Result.TotalCount);
+            Assert.Equal(new[] { "20261211 7003 CU01 2 3 68120", "20261211 7004 CU01 2 1 68200" }, response.ResultList.ResultCollection.ConvertAll(
+                r => r.TradeDay + " " + r.HoldingNO + " " + r.CommodityID + " " + r.BuySell + " " + r.Quantity + " " + r.HoldingPrice));
+        }
+
+        [Fact]
+        public void OrderReportListsRowsSorted()
+        {
+            var response = new TimebargainOrderReportService().TimebargainOrderReportQuerySycn(Condition<TimebargainOrderReportConditionVO>(1, 10, "OQ"));
+            Assert.Equal(new[] { "20261211 1003 AG01 2 25 5228", "20261210 1001 AG01 1 10 5230.5", "20261212 1004 AL01 1 7 18950", "20261210 1002 CU01 1 3 68120" },
+                response.ResultList.ResultCollection.ConvertAll(r => r.TradeDay + " " + r.OrderNO + " " + r.CommodityID + " " + r.BuySell + " " + r.OrderQty + " " + r.OrderPrice));
         }
 
         [Fact]
@@ -65,20 +69,21 @@ namespace Tests
             object answer = null;
             var done = new ManualResetEvent(false);
             new TimebargainTradeDetailReportService().TimebargainTradeDetailReportQueryAsync(
-                Condition<TimebargainTradeDetailReportConditionVO>(1, 10), result => { answer = result; done.Set(); });
+                Condition<TimebargainTradeDetailReportConditionVO>(1, 10, "TQ"), result => { answer = result; done.Set(); });
             Assert.True(done.WaitOne(10000));
-            Assert.Equal(3, ((TimebargainTradeDetailReportQueryResponseVO)answer).Result.TotalCount);
+            var rows = ((TimebargainTradeDetailReportQueryResponseVO)answer).ResultList.ResultCollection;
+            Assert.Equal(new[] { "5001 白银 10", "5004 铝锭 7", "5002 电解铜 3" }, rows.ConvertAll(r => r.TradeNO + " " + r.CommodityName + " " + r.TradeQty));
         }
 
         [Fact]
-        public void TradeReportQueryPagesSortedRowsForTheUser()
+        public void TradeReportQueryPagesSortedRowsOfTheDateRange()
         {
-            var request = new TimebargainTradeReportQueryRequestVO { Curpage = 1, PageNum = 2, SortField = "TP", SortDirect = 1 };
+            var request = new TimebargainTradeReportQueryRequestVO { StartDate = "20261211", EndDate = "20261212", Curpage = 1, PageNum = 2, SortField = "TP", SortDirect = 1 };
             var response = new TimebargainTradeReportQueryService().TimebargainTradeReportQuerySycn(request);
             Assert.Equal("T01", request.UserID);
             Assert.Equal(1001, request.SessionID);
-            Assert.Equal(5, response.Result.TotalCount);
-            Assert.Equal(new[] { 5003L, 5001L }, response.ResultList.ResultCollection.ConvertAll(r => r.TradeNO));
+            Assert.Equal(3, response.Result.TotalCount);
+            Assert.Equal(new[] { 5003L, 5004L }, response.ResultList.ResultCollection.ConvertAll(r => r.TradeNO));
         }
 
         [Fact]
@@ -89,12 +94,13 @@ namespace Tests
         }
 
         [Fact]
-        public void TradeContractFileFindsTheContract()
+        public void TradeContractFileOfBuyerAndSeller()
         {
             var response = new TimebargainTradeContractFileService().TimebargainTradeContractFileBySync(
-                new TimebargainTradeContractFileRequestVO { ContractDetailNO = 9001 });
-            Assert.Equal(0, response.Result.RetCode);
-            Assert.Equal(1, response.Result.TotalCount);
+                new TimebargainTradeContractFileRequestVO { BuyUserID = "T01", SellUserID = "T03" });
+            var contract = Assert.Single(response.ResultList.ResultCollection);
+            Assert.Equal(9002, contract.ContractDetailNO);
+            Assert.StartsWith("合同9002", contract.FileContent);
         }
 
         private class RecordingCommunicate : ICommunicate
@@ -115,7 +121,7 @@ namespace Tests
             try
             {
                 ReportMemoryData.GetInstance().ReportCommunicate = new CommunicateHttpXML.Communicate.HTTPCommunicate(url, url, ELogIdentify.Report);
-                var response = new TimebargainOrderReportService().TimebargainOrderReportQuerySycn(Condition<TimebargainOrderReportConditionVO>(1, 10));
+                var response = new TimebargainOrderReportService().TimebargainOrderReportQuerySycn(Condition<TimebargainOrderReportConditionVO>(1, 10, "OQ"));
                 Assert.Equal(-2, response.Result.RetCode);
                 Assert.Equal("记录不存在", response.Result.RetMessage);
             }
@@ -127,7 +133,7 @@ namespace Tests
             var recording = new RecordingCommunicate();
             ReportMemoryData.GetInstance().ReportCommunicate = recording;
             CommonMemoryData.GetInstance().SetCurUserInfo(null);
-            Assert.Null(new TimebargainHoldReportService().TimebargainHoldReportQuerySycn(Condition<TimebargainHoldReportConditionVO>(1, 10)));
+            Assert.Null(new TimebargainHoldReportService().TimebargainHoldReportQuerySycn(Condition<TimebargainHoldReportConditionVO>(1, 10, "QTY")));
             Assert.Null(new TimebargainTradeContractFileService().TimebargainTradeContractFileBySync(new TimebargainTradeContractFileRequestVO()));
             Assert.Equal(0, recording.Calls);
         }

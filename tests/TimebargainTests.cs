@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using CommunicateHttpXML.Util;
 using CommunicateInterface.Zenvovel.Interface;
 using CommunicateInterface.Zenvovel.VO.BinaryVO;
 using CommunicateInterface.Zenvovel.VO.XmlVO;
 using SYSCommon;
+using TimebargainProtocol.Zenvovel.VO.TimebargainResponseVO.TimebargainDeliveryResponseVO;
 using TimebargainProtocol.Zenvovel.VO.TimebargainResponseVO.TimebargainTradeResponseVO;
 using TimebargainProtocol.Zenvovel.VO.TimebargainResultCollectionVO.TimebargainTradeResultCollectionVO;
 using TimebargainProtocol.Zenvovel.VO.TimebargainResultVO.TimebargainTradeResultVO;
@@ -138,7 +140,8 @@ namespace Tests
         {
             var response = (PendingOrderQueryResponseVO)Answer(cb => new PendingOrderQueryServiece().PendingOrderQuerySync(
                 new PendingOrderQueryConditionVO { CommodityID = "AG01", BuySell = 1, StartNO = 1, EndNO = 10, SnapshotsTime = "0" }, cb));
-            Assert.Equal(0, response.Result.RetCode);
+            Assert.Equal(new[] { "5229 5", "5230 10" }, response.ResultList.ResultCollection.ConvertAll(r => r.Price + " " + r.Quantity));
+            Assert.All(response.ResultList.ResultCollection, r => Assert.Equal("AG01/1", r.CommodityID + "/" + r.BuySell));
         }
 
         [Fact]
@@ -168,7 +171,20 @@ namespace Tests
         public void DeliveryOrdersAreListed()
         {
             var orders = new DeliveryOrderQueryService().QueryDeliveryOrderBySync();
-            Assert.Equal(new[] { 8001L, 8002L }, orders.ConvertAll(o => o.OrderNO));
+            Assert.Equal(new[] { 8001L, 8002L }, orders.ConvertAll(o => o.OrderNO).GetRange(0, 2));
+        }
+
+        private static List<long> DeliveryOrderNumbers()
+        {
+            return new DeliveryOrderQueryService().QueryDeliveryOrderBySync().ConvertAll(o => o.OrderNO);
+        }
+
+        private static OrderDeliveryResponseVO PlaceDeliveryOrder()
+        {
+            return new OrderDeliveryService().OrderDeliveryBySync(new OrderDeliveryConditionVO
+            {
+                CommodityID = "AG01", BuySell = 2, ApplyQuantity = 10, DidingQty = 5, PremValue = 1.5, IsMatch = 1, DeliveryProperty = 1, TimeConsuming = "0",
+            });
         }
 
         [Fact]
@@ -178,11 +194,13 @@ namespace Tests
         }
 
         [Fact]
-        public void DeliveryOrderWithdrawFindsTheOrder()
+        public void DeliveryOrderWithdrawRemovesItFromTheList()
         {
-            var response = new DeliveryWithDrawService().DeliveryWithDrawBySync(new DeliveryWithDrawConditionVO { OrderNo = 8002 });
+            PlaceDeliveryOrder();
+            long placed = DeliveryOrderNumbers().Max();
+            var response = new DeliveryWithDrawService().DeliveryWithDrawBySync(new DeliveryWithDrawConditionVO { OrderNo = placed });
             Assert.Equal(0, response.Result.RetCode);
-            Assert.Equal(1, response.Result.TotalCount);
+            Assert.DoesNotContain(placed, DeliveryOrderNumbers());
         }
 
         [Fact]
@@ -193,13 +211,12 @@ namespace Tests
         }
 
         [Fact]
-        public void DeliveryOrderIsPlaced()
+        public void DeliveryOrderIsPlacedAndListed()
         {
-            var response = new OrderDeliveryService().OrderDeliveryBySync(new OrderDeliveryConditionVO
-            {
-                CommodityID = "AG01", BuySell = 2, ApplyQuantity = 10, DidingQty = 5, PremValue = 1.5, IsMatch = 1, DeliveryProperty = 1, TimeConsuming = "0",
-            });
-            Assert.Equal(0, response.Result.RetCode);
+            long last = DeliveryOrderNumbers().Max();
+            Assert.Equal(0, PlaceDeliveryOrder().Result.RetCode);
+            var placed = new DeliveryOrderQueryService().QueryDeliveryOrderBySync().Last();
+            Assert.Equal(last + 1 + " AG01 10", placed.OrderNO + " " + placed.CommodityID + " " + placed.Quantity);
         }
 
         [Fact]
@@ -246,12 +263,12 @@ namespace Tests
         [Fact]
         public void ServerErrorNoUserAndMissingConnectionAreAnsweredWithoutThrowing()
         {
-            var scripted = new ScriptedCommunicate();
-            Connect(scripted);
-            scripted.Replies.Enqueue("<ZENVOVEL><REP><RESULT><RETCODE>-2</RETCODE><MESSAGE>server text</MESSAGE></RESULT></REP></ZENVOVEL>");
             var withdraw = new DeliveryWithDrawService().DeliveryWithDrawBySync(new DeliveryWithDrawConditionVO { OrderNo = 9999 });
             Assert.Equal(-2, withdraw.Result.RetCode);
             Assert.Equal("记录不存在", withdraw.Result.RetMessage);
+
+            var scripted = new ScriptedCommunicate();
+            Connect(scripted);
 
             TimebargainMemoryData.GetInstance().TimebargainCommunicates.Remove("TimebargainDelivery");
             Assert.Null(new OrderDeliveryService().OrderDeliveryBySync(new OrderDeliveryConditionVO()));
@@ -262,7 +279,7 @@ namespace Tests
             Assert.Null(new HoldDetailQueryService().QueryHoldDetailBySync(new HoldDetailQueryConditionVO()));
             Assert.Null(new MarketInfoQueryService().MarketInfoQueryBySync());
             Assert.Empty(new CommDataQueryService().QueryCommodityDataBySync(new CommDataQueryConditionVO()));
-            Assert.Equal(1, scripted.Calls);
+            Assert.Equal(0, scripted.Calls);
         }
     }
 }

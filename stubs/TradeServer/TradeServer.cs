@@ -43,6 +43,48 @@ namespace TradeServer
                 Child(Child(rep, "RESULT"), "CT").InnerText = DateTime.Now.ToString("HH:mm:ss");
             };
             handlers["deliveryaddress_def"] = ChangeDeliveryAddress;
+            handlers["timebargain_orderdelivery"] = PlaceDeliveryOrder;
+            handlers["timebargain_deliverywithdraw"] = (fields, stored, rep) =>
+            {
+                string orderNo;
+                fields.TryGetValue("OID", out orderNo);
+                XmlElement row = StoredRow("timebargain_deliveryorder_query", "OID", orderNo, rep, "交收委托单不存在：");
+                if (row != null)
+                {
+                    row.ParentNode.RemoveChild(row);
+                }
+            };
+        }
+
+        /// <summary>
+        /// 在保存的交收委托单中加一行：下一个委托单号，请求的商品和申请数量
+        /// </summary>
+        private void PlaceDeliveryOrder(Dictionary<string, string> fields, XmlElement stored, XmlElement rep)
+        {
+            XmlElement orders = (XmlElement)data.SelectSingleNode("DATA/REP[@name='timebargain_deliveryorder_query']/RESULTLIST");
+            long next = orders.SelectNodes("REC/OID").OfType<XmlNode>().Select(n => long.Parse(n.InnerText)).DefaultIfEmpty(0).Max() + 1;
+            XmlElement row = (XmlElement)orders.AppendChild(data.CreateElement("REC"));
+            Child(row, "OID").InnerText = next.ToString();
+            string commodity, quantity;
+            fields.TryGetValue("COI", out commodity);
+            fields.TryGetValue("AQ", out quantity);
+            Child(row, "COI").InnerText = commodity ?? string.Empty;
+            Child(row, "QTY").InnerText = quantity ?? string.Empty;
+        }
+
+        /// <summary>
+        /// 取保存的协议name中tag为value的行；没有时应答-2和消息
+        /// </summary>
+        private XmlElement StoredRow(string name, string tag, string value, XmlElement rep, string message)
+        {
+            XmlElement row = data.SelectNodes("DATA/REP[@name='" + name + "']/RESULTLIST/REC").OfType<XmlElement>()
+                .FirstOrDefault(r => Text(r, tag) == value);
+            if (row == null)
+            {
+                Child(Child(rep, "RESULT"), "RETCODE").InnerText = "-2";
+                Child(Child(rep, "RESULT"), "MESSAGE").InnerText = message + value;
+            }
+            return row;
         }
 
         /// <summary>
@@ -53,18 +95,12 @@ namespace TradeServer
             string addressID, operateType;
             fields.TryGetValue("AI", out addressID);
             fields.TryGetValue("OT", out operateType);
-            XmlElement row = data.SelectNodes("DATA/REP[@name='deliveryaddress_query']/RESULTLIST/REC").OfType<XmlElement>()
-                .FirstOrDefault(r => Text(r, "AI") == addressID);
-            if (row == null)
-            {
-                Child(Child(rep, "RESULT"), "RETCODE").InnerText = "-2";
-                Child(Child(rep, "RESULT"), "MESSAGE").InnerText = "提货地址不存在：" + addressID;
-            }
-            else if (operateType == "1")
+            XmlElement row = StoredRow("deliveryaddress_query", "AI", addressID, rep, "提货地址不存在：");
+            if (row != null && operateType == "1")
             {
                 row.ParentNode.RemoveChild(row);
             }
-            else
+            else if (row != null)
             {
                 foreach (KeyValuePair<string, string> field in fields.Where(f => !fixedTags.Contains(f.Key)))
                 {
@@ -176,12 +212,21 @@ namespace TradeServer
         private static void ApplyRows(XmlElement list, Dictionary<string, string> fields)
         {
             List<XmlElement> rows = list.SelectNodes("REC").OfType<XmlElement>().ToList();
-            foreach (KeyValuePair<string, string> field in fields.Where(f => !fixedTags.Contains(f.Key) && f.Value != string.Empty))
+            string start, end;
+            bool range = fields.TryGetValue("ET", out end);
+            foreach (KeyValuePair<string, string> field in fields.Where(f => !fixedTags.Contains(f.Key) && f.Value != string.Empty
+                && !(range && (f.Key == "ST" || f.Key == "ET"))))
             {
                 if (rows.Any(r => r.SelectSingleNode(field.Key) != null))
                 {
                     rows = rows.Where(r => Text(r, field.Key) == field.Value).ToList();
                 }
+            }
+            if (range)
+            {
+                fields.TryGetValue("ST", out start);
+                rows = rows.Where(r => r.SelectSingleNode("TD") == null || (string.CompareOrdinal(Text(r, "TD"), start ?? string.Empty) >= 0
+                    && string.CompareOrdinal(Text(r, "TD"), end) <= 0)).ToList();
             }
             string sortField;
             if (fields.TryGetValue("SF", out sortField) && sortField != string.Empty)
