@@ -59,16 +59,27 @@ namespace Tests
             public readonly Queue<string> Replies = new Queue<string>();
             public ICommunicate Next;
             public int Calls;
+            /// <summary>When set, each reply waits until all its participants have theirs.</summary>
+            public Barrier Arrived;
 
             public ResponseVO GetRepsonseVOByRequestVO(RequestVO reqVO)
             {
-                Calls++;
-                if (Replies.Count == 0)
+                Interlocked.Increment(ref Calls);
+                string reply;
+                lock (Replies)
                 {
-                    return Next.GetRepsonseVOByRequestVO(reqVO);
+                    if (Replies.Count == 0)
+                    {
+                        return Next.GetRepsonseVOByRequestVO(reqVO);
+                    }
+                    reply = Replies.Dequeue();
                 }
                 ResponseVO response = reqVO.GetResponseVO();
-                XMLTransformToResponseVO.XMLStrTransformToResponseVO(Replies.Dequeue(), ref response);
+                XMLTransformToResponseVO.XMLStrTransformToResponseVO(reply, ref response);
+                if (Arrived != null)
+                {
+                    Arrived.SignalAndWait();
+                }
                 return response;
             }
 
@@ -116,6 +127,32 @@ namespace Tests
             var rows = new HoldDetailQueryService().QueryHoldDetailBySync(new HoldDetailQueryConditionVO());
             Assert.Equal(new[] { 7001L, 7002L, 7003L }, rows.ConvertAll(r => r.HoldNo));
             Assert.Equal("20261214093000", TimebargainMemoryData.GetInstance().GetUserDataInfo().HoldDetailUpdateTime);
+        }
+
+        [Fact]
+        public void ParallelHoldDetailQueriesKeepEveryRowInTheCache()
+        {
+            const int parallel = 6;
+            for (int round = 0; round < 5; round++)
+            {
+                ReportTests.LogOn("PD0" + round, 1001);
+                var scripted = new ScriptedCommunicate { Arrived = new Barrier(parallel) };
+                for (int t = 0; t < parallel; t++)
+                {
+                    scripted.Replies.Enqueue(EmptyReply.Replace("<RESULTLIST/>", "<RESULTLIST>" + string.Concat(Enumerable.Range(t * 1000, 300).Select(n => "<REC><HID>" + n + "</HID></REC>")) + "</RESULTLIST>"));
+                }
+                Connect(scripted);
+                var answers = new List<HoldDetailResultCollectionVO>[parallel];
+                var threads = Enumerable.Range(0, parallel).Select(t => new Thread(() => answers[t] = new HoldDetailQueryService().QueryHoldDetailBySync(new HoldDetailQueryConditionVO()))).ToList();
+                threads.ForEach(t => t.Start());
+                threads.ForEach(t => t.Join());
+                Assert.DoesNotContain(null, answers);
+
+                scripted.Arrived = null;
+                scripted.Replies.Enqueue(EmptyReply);
+                var cache = new HoldDetailQueryService().QueryHoldDetailBySync(new HoldDetailQueryConditionVO());
+                Assert.Equal(parallel * 300, cache.Select(r => r.HoldNo).Distinct().Count());
+            }
         }
 
         [Fact]
@@ -272,6 +309,7 @@ namespace Tests
 
             TimebargainMemoryData.GetInstance().TimebargainCommunicates.Remove("TimebargainDelivery");
             Assert.Null(new OrderDeliveryService().OrderDeliveryBySync(new OrderDeliveryConditionVO()));
+            Assert.Null(Answer(cb => new OrderDeliveryService().OrderDeliveryByAsync(new OrderDeliveryConditionVO(), cb)));
             Assert.Null(new DeliveryStatusQueryService().QueryDeliveryStatusBySync());
 
             CommonMemoryData.GetInstance().SetCurUserInfo(null);

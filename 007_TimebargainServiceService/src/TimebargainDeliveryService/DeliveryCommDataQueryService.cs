@@ -91,7 +91,7 @@ namespace TimebargainService.Service.TimebargainDeliveryService
                 WaitCallStateVO stateVO = (WaitCallStateVO)o;
                 DeliveryCommDataQueryConditionVO commodityDataQueryConditionVO = (DeliveryCommDataQueryConditionVO)stateVO.RequestCondition;
 
-                List<DeliveryCommDataResultCollectionVO> commDataList = QueryDeliveryCommodityDataInfo(commodityDataQueryConditionVO);
+                List<DeliveryCommDataResultCollectionVO> commDataList = QueryDeliveryCommodityDataBySync(commodityDataQueryConditionVO);
                 // If the callback throws, the catch below logs it too, so a callback error looks
                 // like a query error in the log.
                 stateVO.CallBack(commDataList);
@@ -129,13 +129,12 @@ namespace TimebargainService.Service.TimebargainDeliveryService
             DeliveryCommDataQueryResponseVO commodityDataResPacket = (DeliveryCommDataQueryResponseVO)TimebargainMemoryData.GetInstance().TimebargainCommunicates[ProductTypeEnum.TimebargainDelivery.ToString()].GetRepsonseVOByRequestVO(commodityDataReqPacket);
 
             List<DeliveryCommDataResultCollectionVO> commodityDataResVOList = new List<DeliveryCommDataResultCollectionVO>();
-            // Result is not null-checked here, only ResultList, so a reply with a list but no
-            // Result throws on the next test.
+            // A reply with a list but no Result carries no failure code, so its list is kept.
             if (commodityDataResPacket == null || commodityDataResPacket.ResultList == null)
             {
                 TimebargainMemoryData.GetInstance().TimebargainLogger.Error("交收行情信息查询出错：返回包为空");
             }
-            else if (commodityDataResPacket.Result.RetCode < 0)
+            else if (commodityDataResPacket.Result != null && commodityDataResPacket.Result.RetCode < 0)
             {
                 // Stores the server's error for the UI to show; the caller still just gets an
                 // empty list.

@@ -72,7 +72,7 @@ namespace TimebargainService.Service.TimebargainDeliveryService
             {
                 WaitCallStateVO stateVO = (WaitCallStateVO)o;
 
-                List<DeliveryNodeTimeResultCollectionVO> nodeTimeList = QueryDeliveryNodeTimeInfo();
+                List<DeliveryNodeTimeResultCollectionVO> nodeTimeList = QueryDeliveryNodeTimeBySync();
                 // If the callback throws, the catch below logs it as a query error.
                 stateVO.CallBack(nodeTimeList);
             }
@@ -105,13 +105,12 @@ namespace TimebargainService.Service.TimebargainDeliveryService
             DeliveryNodeTimeQueryResponseVO commodityDataResPacket = (DeliveryNodeTimeQueryResponseVO)TimebargainMemoryData.GetInstance().TimebargainCommunicates[ProductTypeEnum.TimebargainDelivery.ToString()].GetRepsonseVOByRequestVO(commodityDataReqPacket);
 
             List<DeliveryNodeTimeResultCollectionVO> commodityDataResVOList = new List<DeliveryNodeTimeResultCollectionVO>();
-            // Result is not null-checked before reading RetCode; that would throw and be caught by
-            // the callers.
+            // A reply with a list but no Result carries no failure code, so its list is kept.
             if (commodityDataResPacket == null || commodityDataResPacket.ResultList == null)
             {
                 TimebargainMemoryData.GetInstance().TimebargainLogger.Error("交收交易节信息查询出错：返回包为空");
             }
-            else if (commodityDataResPacket.Result.RetCode < 0)
+            else if (commodityDataResPacket.Result != null && commodityDataResPacket.Result.RetCode < 0)
             {
                 // Keeps the server message for display, while the returned list stays empty.
                 TimebargainMemoryData.GetInstance().SetRetMessage(commodityDataResPacket.Result);

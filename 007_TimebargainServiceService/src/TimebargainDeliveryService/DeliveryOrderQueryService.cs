@@ -68,7 +68,7 @@ namespace TimebargainService.Service.TimebargainDeliveryService
             {
                 WaitCallStateVO stateVO = (WaitCallStateVO)o;
 
-                List<DeliveryOrderQueryResultCollectionVO> orderList = QueryDeliveryOrderInfo();
+                List<DeliveryOrderQueryResultCollectionVO> orderList = QueryDeliveryOrderBySync();
                 // Exceptions from the callback are caught and logged below.
                 stateVO.CallBack(orderList);
             }
@@ -108,7 +108,7 @@ namespace TimebargainService.Service.TimebargainDeliveryService
             {
                 TimebargainMemoryData.GetInstance().TimebargainLogger.Error("交收委托信息查询出错：返回包为空");
             }
-            else if (orderResPacket.Result.RetCode < 0)
+            else if (orderResPacket.Result != null && orderResPacket.Result.RetCode < 0)
             {
                 TimebargainMemoryData.GetInstance().SetRetMessage(orderResPacket.Result);
                 TimebargainMemoryData.GetInstance().TimebargainLogger.Error(string.Format("交收委托信息查询出错：{0}({1})", orderResPacket.Result.RetMessage, orderResPacket.Result.RetCode.ToString()));

@@ -62,7 +62,7 @@ namespace TimebargainService.Service.TimebargainDeliveryService
             {
                 WaitCallStateVO stateVO = (WaitCallStateVO)o;
 
-                DeliveryStatusQueryResultVO statusQueryResultVO = QueryDeliveryStatus();
+                DeliveryStatusQueryResultVO statusQueryResultVO = QueryDeliveryStatusBySync();
                 // The callback can receive null when the query failed.
                 stateVO.CallBack(statusQueryResultVO);
             }

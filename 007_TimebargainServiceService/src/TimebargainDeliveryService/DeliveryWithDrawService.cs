@@ -81,7 +81,7 @@ namespace TimebargainService.Service.TimebargainDeliveryService
             {
                 WaitCallStateVO stateVO = (WaitCallStateVO)o;
                 DeliveryWithDrawConditionVO orderWithDrawCondition = (DeliveryWithDrawConditionVO)stateVO.RequestCondition;
-                DeliveryWithDrawResponseVO orderWithDrawResPacket = DeliveryWithDraw(orderWithDrawCondition);
+                DeliveryWithDrawResponseVO orderWithDrawResPacket = DeliveryWithDrawBySync(orderWithDrawCondition);
                 stateVO.CallBack(orderWithDrawResPacket);
             }
             catch (Exception e)

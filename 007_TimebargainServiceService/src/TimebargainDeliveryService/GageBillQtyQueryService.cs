@@ -66,7 +66,7 @@ namespace TimebargainService.Service.TimebargainDeliveryService
             {
                 WaitCallStateVO stateVO = (WaitCallStateVO)o;
 
-                List<GageBillQtyResultCollectionVO> orderList = QueryGageBillQtyInfo();
+                List<GageBillQtyResultCollectionVO> orderList = QueryGageBillQtyBySync();
                 // The callback runs on a pool thread, and any exception it throws is logged below.
                 stateVO.CallBack(orderList);
             }
@@ -99,12 +99,12 @@ namespace TimebargainService.Service.TimebargainDeliveryService
             GageBillQtyQueryResponseVO gageResPacket = (GageBillQtyQueryResponseVO)TimebargainMemoryData.GetInstance().TimebargainCommunicates[ProductTypeEnum.TimebargainDelivery.ToString()].GetRepsonseVOByRequestVO(gageReqPacket);
 
             List<GageBillQtyResultCollectionVO> gageResVOList = new List<GageBillQtyResultCollectionVO>();
-            // Result itself is not null-checked before RetCode is read.
+            // A reply without Result carries no failure code, so its list is kept.
             if (gageResPacket == null || gageResPacket.ResultList == null)
             {
                 TimebargainMemoryData.GetInstance().TimebargainLogger.Error("抵顶仓单数量信息查询出错：返回包为空");
             }
-            else if (gageResPacket.Result.RetCode < 0)
+            else if (gageResPacket.Result != null && gageResPacket.Result.RetCode < 0)
             {
                 TimebargainMemoryData.GetInstance().SetRetMessage(gageResPacket.Result);
                 TimebargainMemoryData.GetInstance().TimebargainLogger.Error(string.Format("抵顶仓单数量信息查询出错：{0}({1})", gageResPacket.Result.RetMessage, gageResPacket.Result.RetCode.ToString()));

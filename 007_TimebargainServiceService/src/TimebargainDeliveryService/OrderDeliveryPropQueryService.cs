@@ -92,7 +92,7 @@ namespace TimebargainService.Service.TimebargainDeliveryService
 
                 OrderDeliveryPropQueryConditionVO OrderDeliveryPropQueryConditionVO = (OrderDeliveryPropQueryConditionVO)stateVO.RequestCondition;
                 
-                List<OrderDeliveryPropResultCollectionVO> orderConditionVOList = QueryOrderDeliveryPropInfo(OrderDeliveryPropQueryConditionVO);
+                List<OrderDeliveryPropResultCollectionVO> orderConditionVOList = QueryOrderDeliveryPropBySync(OrderDeliveryPropQueryConditionVO);
 
                 stateVO.CallBack(orderConditionVOList);
             }
@@ -135,7 +135,7 @@ namespace TimebargainService.Service.TimebargainDeliveryService
                 // created above is returned.
                 TimebargainMemoryData.GetInstance().TimebargainLogger.Error("委托交收属性信息查询出错：返回包为空");
             }
-            else if (OrderDeliveryPropQueryResponseVO.Result.RetCode < 0)
+            else if (OrderDeliveryPropQueryResponseVO.Result != null && OrderDeliveryPropQueryResponseVO.Result.RetCode < 0)
             {
                 // A negative RetCode marks a server-side failure; the result is stored so the UI
                 // can show the server's message, and an empty list is still returned.

@@ -76,7 +76,7 @@ namespace TimebargainService.Service.TimebargainDeliveryService
                 //条件
                 OrderDeliveryConditionVO orderConditionVO = (OrderDeliveryConditionVO)stateVO.RequestCondition;
                 //委托
-                OrderDeliveryResponseVO orderDeliveryResponseVO = OrderDelivery(orderConditionVO);
+                OrderDeliveryResponseVO orderDeliveryResponseVO = OrderDeliveryBySync(orderConditionVO);
                 //返回
                 stateVO.CallBack(orderDeliveryResponseVO);
             }

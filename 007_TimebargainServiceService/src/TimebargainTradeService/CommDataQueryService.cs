@@ -85,7 +85,7 @@ namespace TimebargainService.Service.TimebargainTradeService
 
                 CommDataQueryConditionVO commodityDataQueryConditionVO = (CommDataQueryConditionVO)stateVO.RequestCondition;
 
-                List<CommDataResultCollectionVO> commodityDataConditionVO = QueryCommodityDataInfo(commodityDataQueryConditionVO);
+                List<CommDataResultCollectionVO> commodityDataConditionVO = QueryCommodityDataBySync(commodityDataQueryConditionVO);
 
                 stateVO.CallBack(commodityDataConditionVO);
             }
@@ -125,7 +125,7 @@ namespace TimebargainService.Service.TimebargainTradeService
             {
                 TimebargainMemoryData.GetInstance().TimebargainLogger.Error("商品行情信息查询出错：返回包为空");
             }
-            else if (commodityDataQueryResponseVO.Result.RetCode < 0)
+            else if (commodityDataQueryResponseVO.Result != null && commodityDataQueryResponseVO.Result.RetCode < 0)
             {
                 // A server error is recorded for display and an empty list is returned, so callers
                 // cannot tell a rejection from an empty result without checking the stored

@@ -87,9 +87,9 @@ namespace TimebargainService.Service.TimebargainTradeService
                 // A bad cast here falls into the catch below.
                 WaitCallStateVO waitCallStateVO = (WaitCallStateVO)o;
                 CommodityInfoQueryConditionVO commodityInfoQueryConditionVO = (CommodityInfoQueryConditionVO)waitCallStateVO.RequestCondition;
-                List<CommodityResultCollectionVO> result = QueryCommodityInfo(commodityInfoQueryConditionVO);
-                // The callback receives either null or a list. If the query or the callback
-                // throws, the error is only logged, and the callback is not called again.
+                List<CommodityResultCollectionVO> result = QueryCommodityInfoBySync(commodityInfoQueryConditionVO);
+                // The callback receives either null or a list, null when the query throws. If the
+                // callback throws, the error is only logged, and the callback is not called again.
                 waitCallStateVO.CallBack(result);
             }
             catch (Exception ex)
@@ -133,7 +133,7 @@ namespace TimebargainService.Service.TimebargainTradeService
             }
             // Only a negative RetCode counts as failure, so zero and positive codes are treated as
             // success.
-            if (commodityQueryResponseVO.Result.RetCode < 0)
+            if (commodityQueryResponseVO.Result != null && commodityQueryResponseVO.Result.RetCode < 0)
             {
                 // The server result is stored in the shared memory data first, so the error
                 // message is available to other readers as well as the log.

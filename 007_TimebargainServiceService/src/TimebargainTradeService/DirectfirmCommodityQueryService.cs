@@ -60,10 +60,10 @@ namespace TimebargainService.Service.TimebargainTradeService
             }
             try
             {
-                // If the query or the callback throws, the error is only logged and the callback
-                // is not called again.
+                // A failed query hands the callback what the sync call returns; if the callback
+                // throws, the error is only logged and the callback is not called again.
                 WaitCallStateVO waitCallStateVO = (WaitCallStateVO)o;
-                List<DirectfirmCommodityResultCollectionVO> result = QueryDirectfirmCommodityInfo();
+                List<DirectfirmCommodityResultCollectionVO> result = QueryDirectfirmCommodityInfoBySync();
                 waitCallStateVO.CallBack(result);
             }
             catch (Exception ex)
@@ -103,7 +103,7 @@ namespace TimebargainService.Service.TimebargainTradeService
             }
             // Negative RetCode means failure. The result is stored for other readers before it is
             // logged.
-            if (directfirmCommodityQueryResponseVO.Result.RetCode < 0)
+            if (directfirmCommodityQueryResponseVO.Result != null && directfirmCommodityQueryResponseVO.Result.RetCode < 0)
             {
                 TimebargainMemoryData.GetInstance().SetRetMessage(directfirmCommodityQueryResponseVO.Result);
                 TimebargainMemoryData.GetInstance().TimebargainLogger.Error(string.Format("主持交易商商品信息查询错误：{0}({1})", directfirmCommodityQueryResponseVO.Result.RetMessage, directfirmCommodityQueryResponseVO.Result.RetCode.ToString()));

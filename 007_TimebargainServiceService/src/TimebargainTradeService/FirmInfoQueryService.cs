@@ -58,10 +58,10 @@ namespace TimebargainService.Service.TimebargainTradeService
             }
             try
             {
-                // If the query or the callback throws, the error is logged and the callback is not
-                // called again.
+                // A failed query hands the callback what the sync call returns; if the callback
+                // throws, the error is logged and the callback is not called again.
                 WaitCallStateVO waitCallStateVO = (WaitCallStateVO)o;
-                FirmInfoResultVO result = QueryFirmInfo();
+                FirmInfoResultVO result = QueryFirmInfoBySync();
                 waitCallStateVO.CallBack(result);
             }
             catch (Exception ex)

@@ -51,10 +51,10 @@ namespace TimebargainService.Service.TimebargainTradeService
         {
             try
             {
-                // An exception from the cast, the query or the callback is only logged, and the
-                // callback is not called again.
+                // A failed query hands the callback what the sync call returns; an exception from
+                // the cast or the callback is only logged, and the callback is not called again.
                 WaitCallStateVO waitCallStateVO = (WaitCallStateVO)o;
-                FirmSumInfoResultVO result = QueryFirmSumInfo();
+                FirmSumInfoResultVO result = QueryFirmSumInfoBySync();
                 waitCallStateVO.CallBack(result);
             }
             catch (Exception ex)

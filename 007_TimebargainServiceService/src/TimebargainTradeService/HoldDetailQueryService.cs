@@ -91,7 +91,7 @@ namespace TimebargainService.Service.TimebargainTradeService
             {
                 WaitCallStateVO waitCallStateVO = (WaitCallStateVO)o;
                 HoldDetailQueryConditionVO holdDetailQueryConditionVO =(HoldDetailQueryConditionVO)waitCallStateVO.RequestCondition;
-                List<HoldDetailResultCollectionVO> holdDetailList = QueryHoldDetailInfo(holdDetailQueryConditionVO);
+                List<HoldDetailResultCollectionVO> holdDetailList = QueryHoldDetailBySync(holdDetailQueryConditionVO);
                 // The callback receives null on any failure path, otherwise the merged cached
                 // list; an exception thrown inside the callback is caught below and logged as a
                 // query error.
@@ -154,9 +154,13 @@ namespace TimebargainService.Service.TimebargainTradeService
             else
             {
                 // The timestamp is saved before merging, so if the merge throws, the next
-                // incremental request skips these rows.
-                userData.HoldDetailUpdateTime = holdDetailResponseVO.Result.UpdateTime;
-                handledHoldDetailInfo = HandleHoldDetailInfo(userData, holdDetailResponseVO.ResultList.ResultCollection);
+                // incremental request skips these rows. Queries running at the same time merge
+                // into the shared cache one at a time.
+                lock (userData.HtDataInfo)
+                {
+                    userData.HoldDetailUpdateTime = holdDetailResponseVO.Result.UpdateTime;
+                    handledHoldDetailInfo = HandleHoldDetailInfo(userData, holdDetailResponseVO.ResultList.ResultCollection);
+                }
                 return handledHoldDetailInfo;
             }
             return handledHoldDetailInfo;
@@ -277,7 +281,16 @@ namespace TimebargainService.Service.TimebargainTradeService
             {
                 WaitCallStateVO waitCallStateVO = (WaitCallStateVO)o;
                 HoldDetailQueryConditionVO holdDetailQueryConditionVO = (HoldDetailQueryConditionVO)waitCallStateVO.RequestCondition;
-                List<HoldDetailResultCollectionVO> holdDetailList = TryQueryHoldDetailInfo(holdDetailQueryConditionVO);
+                List<HoldDetailResultCollectionVO> holdDetailList = null;
+                try
+                {
+                    holdDetailList = TryQueryHoldDetailInfo(holdDetailQueryConditionVO);
+                }
+                catch (Exception ex)
+                {
+                    // A failed query still calls back, with null.
+                    TimebargainMemoryData.GetInstance().TimebargainLogger.Error(ex.Message.ToString());
+                }
                 waitCallStateVO.CallBack(holdDetailList);
             }
             catch (Exception ex)
@@ -351,7 +364,10 @@ namespace TimebargainService.Service.TimebargainTradeService
             }
             // Always runs the merge; when every try was empty or failed, null is passed in and the
             // current cache is returned instead of null.
-            handledHoldDetailInfo = HandleHoldDetailInfo(userData, handledHoldDetailInfo);
+            lock (userData.HtDataInfo)
+            {
+                handledHoldDetailInfo = HandleHoldDetailInfo(userData, handledHoldDetailInfo);
+            }
             return handledHoldDetailInfo;
         }
 

@@ -77,7 +77,7 @@ namespace TimebargainService.Service.TimebargainTradeService
                 // cast is only logged and the callback is skipped.
                 WaitCallStateVO waitCallStateVO = (WaitCallStateVO)o;
                 HoldSumQueryConditionVO holdDetailQueryConditionVO =(HoldSumQueryConditionVO)waitCallStateVO.RequestCondition;
-                List<HoldSumResultCollectionVO> holdSumList = QueryHoldSumInfo(holdDetailQueryConditionVO);
+                List<HoldSumResultCollectionVO> holdSumList = QueryHoldDetailBySync(holdDetailQueryConditionVO);
                 waitCallStateVO.CallBack(holdSumList);
             }
             catch (Exception ex)
@@ -134,9 +134,12 @@ namespace TimebargainService.Service.TimebargainTradeService
             else if(holdSumResponseVO.ResultList != null && holdSumResponseVO.ResultList.ResultCollection!=null)
             {
                 // The timestamp is stored before the merge, so it changes even if the merge
-                // throws.
-                userData.HoldSumUpdateTime = holdSumResponseVO.Result.UpdateTime;
-                return HandleHoldSumInfo(userData, holdSumResponseVO.ResultList.ResultCollection);  ;
+                // throws. Queries running at the same time merge into the cache one at a time.
+                lock (userData.HtDataInfo)
+                {
+                    userData.HoldSumUpdateTime = holdSumResponseVO.Result.UpdateTime;
+                    return HandleHoldSumInfo(userData, holdSumResponseVO.ResultList.ResultCollection);  ;
+                }
             }
 
             return null;
@@ -237,7 +240,16 @@ namespace TimebargainService.Service.TimebargainTradeService
             {
                 WaitCallStateVO waitCallStateVO = (WaitCallStateVO)o;
                 HoldSumQueryConditionVO holdDetailQueryConditionVO = (HoldSumQueryConditionVO)waitCallStateVO.RequestCondition;
-                List<HoldSumResultCollectionVO> holdSumList = TryQueryHoldSumInfo(holdDetailQueryConditionVO);
+                List<HoldSumResultCollectionVO> holdSumList = null;
+                try
+                {
+                    holdSumList = TryQueryHoldSumInfo(holdDetailQueryConditionVO);
+                }
+                catch (Exception ex)
+                {
+                    // A failed query still calls back, with null.
+                    TimebargainMemoryData.GetInstance().TimebargainLogger.Error(ex.Message.ToString());
+                }
                 waitCallStateVO.CallBack(holdSumList);
             }
             catch (Exception ex)
@@ -308,7 +320,10 @@ namespace TimebargainService.Service.TimebargainTradeService
             }
             // Always merges; after all-empty or failed tries, null in gives back the current
             // cache, not null.
-            handledHoldSumInfo = HandleHoldSumInfo(userData, handledHoldSumInfo);
+            lock (userData.HtDataInfo)
+            {
+                handledHoldSumInfo = HandleHoldSumInfo(userData, handledHoldSumInfo);
+            }
             return handledHoldSumInfo;
             
         }

@@ -61,7 +61,7 @@ namespace TimebargainService.Service.TimebargainTradeService
             try
             {
               
-                (o as WaitCallStateVO).CallBack(MarketInfoQuery());
+                (o as WaitCallStateVO).CallBack(MarketInfoQueryBySync());
             }
             catch (Exception ex)
             {

@@ -72,7 +72,7 @@ namespace TimebargainService.Service.TimebargainTradeService
                 WaitCallStateVO waitCallStatVO = o as WaitCallStateVO;
                 PendingOrderQueryConditionVO queryConditionVO = (PendingOrderQueryConditionVO)waitCallStatVO.RequestCondition;
 
-                waitCallStatVO.CallBack(PendingOrderQuery(queryConditionVO));
+                waitCallStatVO.CallBack(PendingOrderQuerySync(queryConditionVO));
             }
             catch (Exception ee)
             {

@@ -67,7 +67,7 @@ namespace TimebargainService.Service.TimebargainTradeService
             {
                 WaitCallStateVO stateVO = (WaitCallStateVO)o;
 
-                SellCommodityQueryResponseVO sellCommodityQueryResponseVO = QuerySellCommodity();
+                SellCommodityQueryResponseVO sellCommodityQueryResponseVO = QuerySellCommodityBySync();
 
                 stateVO.CallBack(sellCommodityQueryResponseVO);
             }
