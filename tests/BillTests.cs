@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
@@ -169,8 +170,15 @@ namespace Tests
             BillMemoryData.GetInstance().BillCommunicate = server.NewCommunicate(ELogIdentify.Bill);
             CommonMemoryData.GetInstance().SetCurUserInfo(null);
             Assert.Empty(new DeliveryAddressQueryService().QueryDeliveryAddressBySync(new DeliveryAddressQueryConditionVO()));
-            Assert.Null(new DeliveryAddressDeleteService().DeliveryAddressDeleteBySync(new DeliveryAddressDeleteConditionVO()).Result);
+            Assert.Null(new DeliveryAddressDeleteService().DeliveryAddressDeleteBySync(new DeliveryAddressDeleteConditionVO()));
+            Assert.Null(new GetSelectnumQueryService().GetSelectnumBySync(new GetSelectnumConditionVO()));
             Assert.Null(Wait(new SysTimeQueryService().QuerySysTimeByAsync));
+            // 异步调用出错也要回调
+            Assert.Null(Wait(callback => new DeliveryAddressDeleteService().DeliveryAddressDeleteByAsync(new DeliveryAddressDeleteConditionVO(), callback)));
+            Assert.Null(Wait(callback => new DeliveryAddressUpdateService().DeliveryAddressUpdateByAsync(new DeliveryAddressUpdateConditionVO(), callback)));
+            Assert.Null(Wait(callback => new GetSelectnumQueryService().GetSelectnumByAsync(new GetSelectnumConditionVO(), callback)));
+            Assert.Empty((IEnumerable)Wait(callback => new DeliveryAddressQueryService().QueryDeliveryAddressByAsync(new DeliveryAddressQueryConditionVO(), callback)));
+            Assert.Empty((IEnumerable)Wait(callback => new GageDeliveryBillQueryService().QueryGageDeliveryBillByAsync(new GageDeliveryBillConditionVO(), callback)));
         }
     }
 }

@@ -60,7 +60,16 @@ namespace BillService.Service
             try
             {
                 WaitCallStateVO waitCallState = (WaitCallStateVO)o;
-                List<LogoutBillCollectionVO> billList = QueryBillList((BillListConditionVO)waitCallState.RequestCondition);
+                List<LogoutBillCollectionVO> billList = new List<LogoutBillCollectionVO>();
+                try
+                {
+                    billList = QueryBillList((BillListConditionVO)waitCallState.RequestCondition);
+                }
+                catch (Exception ex)
+                {
+                    // 查询出错也回调，交给回调空列表
+                    BillMemoryData.GetInstance().BillLogger.Error(ex.Message);
+                }
                 waitCallState.CallBack.Invoke(billList);
             }
             catch (Exception ex)

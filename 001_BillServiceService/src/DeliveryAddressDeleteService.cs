@@ -24,7 +24,7 @@ namespace BillService.Service
         public DeliveryAddressDefResponseVO DeliveryAddressDeleteBySync(DeliveryAddressDeleteConditionVO condition)
         {
             // A null condition throws here, before the try, so the caller sees the exception
-            // instead of an empty response.
+            // instead of null.
             if (condition == null)
             {
                 throw new ArgumentException("同步删除提货地址出错，参数DeliveryAddressQueryConditionVO为空");
@@ -33,16 +33,14 @@ namespace BillService.Service
             try
             {
                 // Any exception from the request, including a missing user session, is logged and
-                // turned into an empty response object below.
+                // turned into null below, as for a null reply.
                 DeliveryAddressDefResponseVO responseDeliveryAddress = DeliveryAddressDelete(condition);
                 return responseDeliveryAddress;
             }
             catch (Exception ex)
             {
                 BillMemoryData.GetInstance().BillLogger.Error(ex.Message.ToString());
-                // Callers get a new, empty response here, so they cannot tell a thrown failure
-                // from a server reply by null checks alone.
-                return new DeliveryAddressDefResponseVO();
+                return null;
             }
         }
 
@@ -90,15 +88,15 @@ namespace BillService.Service
             {
                 WaitCallStateVO waitCallState = (WaitCallStateVO)state;
                 DeliveryAddressDeleteConditionVO condition = (DeliveryAddressDeleteConditionVO)waitCallState.RequestCondition;
-                DeliveryAddressDefResponseVO responseDeliveryAddress = DeliveryAddressDelete(condition);
+                DeliveryAddressDefResponseVO responseDeliveryAddress = DeliveryAddressDeleteBySync(condition);
                 // The callback receives the response even when it is null or carries a negative
                 // RetCode, so it must check both.
                 waitCallState.CallBack.Invoke(responseDeliveryAddress);
             }
             catch (Exception ex)
             {
-                // If the request throws, the error is only logged and the callback is never
-                // invoked.
+                // Only an exception from the callback itself ends here; a failed request reaches
+                // the callback as null.
                 BillMemoryData.GetInstance().BillLogger.Error(ex.Message.ToString());
             }
         }

@@ -87,14 +87,14 @@ namespace BillService.Service
             {
                 WaitCallStateVO waitCallState = (WaitCallStateVO)state;
                 DeliveryAddressQueryConditionVO condition = (DeliveryAddressQueryConditionVO)waitCallState.RequestCondition;
-                List<DeliveryAddressQueryCollectionVO> deliveryAddressList = QueryDeliveryAddressInfo(condition);
-                // The callback gets a list that is never null; it is empty on a null reply or a
-                // server error.
+                List<DeliveryAddressQueryCollectionVO> deliveryAddressList = QueryDeliveryAddressBySync(condition);
+                // The callback gets a list that is never null; it is empty on a null reply, a
+                // server error or an exception.
                 waitCallState.CallBack.Invoke(deliveryAddressList);
             }
             catch (Exception ex)
             {
-                // On exception the callback is skipped, so a waiting caller gets no notification.
+                // Only an exception from the callback itself ends here.
                 BillMemoryData.GetInstance().BillLogger.Error(ex.Message.ToString());
             }
         }

@@ -31,14 +31,14 @@ namespace BillService.Service
 
             try
             {
-                // Exceptions inside are logged and replaced by a new, empty response.
+                // Exceptions inside are logged and turned into null, as for a null reply.
                 DeliveryAddressUpdateResponseVO responseDeliveryAddress = DeliveryAddressUpdate(condition);
                 return responseDeliveryAddress;
             }
             catch (Exception ex)
             {
                 BillMemoryData.GetInstance().BillLogger.Error(ex.Message.ToString());
-                return new DeliveryAddressUpdateResponseVO();
+                return null;
             }
         }
 
@@ -84,14 +84,15 @@ namespace BillService.Service
             {
                 WaitCallStateVO waitCallState = (WaitCallStateVO)state;
                 DeliveryAddressUpdateConditionVO condition = (DeliveryAddressUpdateConditionVO)waitCallState.RequestCondition;
-                DeliveryAddressUpdateResponseVO responseDeliveryAddress = DeliveryAddressUpdate(condition);
+                DeliveryAddressUpdateResponseVO responseDeliveryAddress = DeliveryAddressUpdateBySync(condition);
                 // The response handed over may be null or carry a negative RetCode; the callback
                 // must check.
                 waitCallState.CallBack.Invoke(responseDeliveryAddress);
             }
             catch (Exception ex)
             {
-                // When the update throws, the callback is not called at all.
+                // Only an exception from the callback itself ends here; a failed update reaches
+                // the callback as null.
                 BillMemoryData.GetInstance().BillLogger.Error(ex.Message.ToString());
             }
         }

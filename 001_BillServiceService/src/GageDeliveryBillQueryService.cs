@@ -81,13 +81,13 @@ namespace BillService.Service
             {
                 WaitCallStateVO waitCallState = (WaitCallStateVO)o;
                 GageDeliveryBillConditionVO unRegisterBillConditionVO = (GageDeliveryBillConditionVO)waitCallState.RequestCondition;
-                List<GageDeliveryBillCollectionVO> gageDeliveryBillList= QueryGageDeliveryBillInfo(unRegisterBillConditionVO);
+                List<GageDeliveryBillCollectionVO> gageDeliveryBillList= QueryGageDeliveryBillBySync(unRegisterBillConditionVO);
                 // The list given to the callback is never null; failures deliver an empty list.
                 waitCallState.CallBack.Invoke(gageDeliveryBillList);
             }
             catch (Exception ex)
             {
-                // An exception means the callback is never invoked.
+                // Only an exception from the callback itself ends here.
                 BillMemoryData.GetInstance().BillLogger.Error(ex.Message.ToString());
             }
 

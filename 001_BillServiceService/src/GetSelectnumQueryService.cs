@@ -24,7 +24,7 @@ namespace BillService.Service
         /// <returns>所选号</returns>
         public GetSelectnumQueryResultVO GetSelectnumBySync(GetSelectnumConditionVO getSelectnumConditionVO)
         {
-            // A null condition throws before the try rather than returning an empty result.
+            // A null condition throws before the try rather than returning null.
             if (getSelectnumConditionVO == null)
             {
                 throw new ArgumentException("同步查询所选号出错，参数getSelectnumConditionVO值为空");
@@ -32,15 +32,14 @@ namespace BillService.Service
             }
             try
             {
-                // Exceptions inside are logged and replaced by a new, empty result, unlike the
-                // null returned on a null reply.
+                // Exceptions inside are logged and turned into null, as for a null reply.
                 GetSelectnumQueryResultVO resultVO = GetSelectnum(getSelectnumConditionVO);
                 return resultVO;
             }
             catch (Exception ex)
             {
                 BillMemoryData.GetInstance().BillLogger.Error(ex.Message.ToString());
-                return new GetSelectnumQueryResultVO();
+                return null;
             }
         }
         /// <summary>
@@ -81,14 +80,14 @@ namespace BillService.Service
             {
                 WaitCallStateVO waitCallState = (WaitCallStateVO)o;
                 GetSelectnumConditionVO getSelectnumConditionVO = (GetSelectnumConditionVO)waitCallState.RequestCondition;
-                GetSelectnumQueryResultVO resultVO= GetSelectnum(getSelectnumConditionVO);
-                // The callback can receive null when the reply was null, or a result whose RetCode
-                // is negative.
+                GetSelectnumQueryResultVO resultVO= GetSelectnumBySync(getSelectnumConditionVO);
+                // The callback can receive null when the reply was null or the lookup threw, or a
+                // result whose RetCode is negative.
                 waitCallState.CallBack.Invoke(resultVO);
             }
             catch (Exception ex)
             {
-                // If the lookup throws, the callback is skipped.
+                // Only an exception from the callback itself ends here.
                 BillMemoryData.GetInstance().BillLogger.Error(ex.Message.ToString());
             }
 

@@ -81,13 +81,14 @@ namespace BillService.Service
             {
                 WaitCallStateVO waitCallState = (WaitCallStateVO)o;
                 LogoutBillListConditionVO logoutBillQueryConditionVO = (LogoutBillListConditionVO)waitCallState.RequestCondition;
-                List<LogoutBillCollectionVO> logoutBillList = QueryLogoutBillInfo(logoutBillQueryConditionVO);
-                // The callback always gets a non-null list, empty on a null reply or server error.
+                List<LogoutBillCollectionVO> logoutBillList = QueryOutBillBySync(logoutBillQueryConditionVO);
+                // The callback always gets a non-null list, empty on a null reply, a server error
+                // or an exception.
                 waitCallState.CallBack.Invoke(logoutBillList);
             }
             catch (Exception ex)
             {
-                // An exception stops the callback from being called.
+                // Only an exception from the callback itself ends here.
                 BillMemoryData.GetInstance().BillLogger.Error(ex.Message.ToString());
             }
 
