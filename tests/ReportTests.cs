@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Threading;
 using CommunicateInterface.Zenvovel.Interface;
@@ -106,7 +107,8 @@ namespace Tests
         private class RecordingCommunicate : ICommunicate
         {
             public int Calls;
-            public ResponseVO GetRepsonseVOByRequestVO(RequestVO reqVO) { Calls++; return null; }
+            public Exception Failure;
+            public ResponseVO GetRepsonseVOByRequestVO(RequestVO reqVO) { Calls++; if (Failure != null) throw Failure; return null; }
             public BinaryResponseVO GetRepsonseVOByRequestVO(BinaryRequestVO reqVO) { Calls++; return null; }
         }
 
@@ -114,7 +116,8 @@ namespace Tests
         public void ServerErrorGetsLocalMessageAndNoUserSendsNothing()
         {
             string data = Path.GetTempFileName();
-            File.WriteAllText(data, "<DATA><REP name='timebargainorder_report_query'><RESULT><RETCODE>-2</RETCODE><MESSAGE>server text</MESSAGE></RESULT></REP></DATA>");
+            File.WriteAllText(data, "<DATA><REP name='timebargainorder_report_query'><RESULT><RETCODE>-2</RETCODE><MESSAGE>server text</MESSAGE></RESULT></REP>"
+                + "<REP name='timebargaintrade_contract_file'><RESULT><RETCODE>-2</RETCODE></RESULT></REP></DATA>");
             var failing = new TradeServer.TradeServer(data);
             string url = "http://127.0.0.1:" + TradeServerFixture.FreePort() + "/";
             failing.Start(url);
@@ -124,11 +127,16 @@ namespace Tests
                 var response = new TimebargainOrderReportService().TimebargainOrderReportQuerySycn(Condition<TimebargainOrderReportConditionVO>(1, 10, "OQ"));
                 Assert.Equal(-2, response.Result.RetCode);
                 Assert.Equal("记录不存在", response.Result.RetMessage);
+                // 没有MESSAGE的失败包照样交回
+                Assert.Equal(-2, new TimebargainTradeContractFileService().TimebargainTradeContractFileBySync(new TimebargainTradeContractFileRequestVO()).Result.RetCode);
             }
             finally
             {
                 failing.Stop();
             }
+
+            ReportMemoryData.GetInstance().ReportCommunicate = new RecordingCommunicate { Failure = new IOException("连接中断") };
+            Assert.Null(TimebargainTests.Answer(callback => new TimebargainTradeContractFileService().TimebargainTradeContractFileByAsync(new TimebargainTradeContractFileRequestVO(), callback)));
 
             var recording = new RecordingCommunicate();
             ReportMemoryData.GetInstance().ReportCommunicate = recording;

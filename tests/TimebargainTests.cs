@@ -42,7 +42,7 @@ namespace Tests
             };
         }
 
-        private static object Answer(Action<WaitCallback> call)
+        internal static object Answer(Action<WaitCallback> call)
         {
             object answer = null;
             var done = new ManualResetEvent(false);

@@ -53,12 +53,20 @@ namespace ReportService.Service
         private void TimebargainTradeContractFileState(object o)
         {
             // This catch also covers exceptions thrown by the callback. When the query throws, the
-            // callback is never called, so the caller gets no result at all.
+            // callback gets null.
             try
             {
                 WaitCallStateVO state = o as WaitCallStateVO;
                 TimebargainTradeContractFileRequestVO condition = (TimebargainTradeContractFileRequestVO)state.RequestCondition;
-                TimebargainTradeContractFileResponseVO res = TimebargainTradeContractFile(condition);
+                TimebargainTradeContractFileResponseVO res = null;
+                try
+                {
+                    res = TimebargainTradeContractFile(condition);
+                }
+                catch (Exception ex)
+                {
+                    ReportMemoryData.GetInstance().ReportLogger.Error(ex.Message.ToString());
+                }
                 state.CallBack(res);
             }
             catch (Exception ex)
@@ -93,7 +101,7 @@ namespace ReportService.Service
             // unlike the report services.
             if (response.Result.RetCode < 0)
             {
-                ReportMemoryData.GetInstance().ReportLogger.Error(String.Format("成交合同文件出错:{0}", response.Result.RetMessage.ToString()));
+                ReportMemoryData.GetInstance().ReportLogger.Error(String.Format("成交合同文件出错:{0}", response.Result.RetMessage));
             }
             return response;
         }
