@@ -215,7 +215,7 @@ namespace Tests
                 DataGridView grid = window.Grid;
                 MethodInfo headerClick = typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
                 Action clickQuantity = () => headerClick.Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(3, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
-                // 按数量(CQ)降序取第一页，再本地按仓单号降序：数量最小的五张不在本页
+                // 按数量(CQ)降序取第一页：数量最小的五张不在本页
                 window.Ui(() => { clickQuantity(); return 0; });
                 Assert.DoesNotContain("30036", window.Rows(rows => !rows.Contains("30036")));
                 Assert.Empty(new[] { "30043", "30029", "30022", "30015" }.Intersect(window.Rows(rows => true)));

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using OwnDrawControl.Zenvovel.Control.MyDataGridView;
 using SYSCommon.Library;
@@ -41,6 +42,14 @@ namespace Tests
                     int greyRight = Enumerable.Range(0, bitmap.Width).Where(x => Enumerable.Range(0, bitmap.Height)
                         .Any(y => bitmap.GetPixel(x, y).R < 250 && bitmap.GetPixel(x, y).R > 150)).DefaultIfEmpty(0).Max();
                     Assert.True(greyRight > 90, "placeholder ends at " + greyRight);
+                }
+
+                // 画完后，画图者的Graphics还能接着画
+                using (Bitmap bitmap = new Bitmap(content.Width, content.Height))
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                {
+                    typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(content, new object[] { new PaintEventArgs(graphics, content.ClientRectangle) });
+                    graphics.FillRectangle(Brushes.Black, 0, 0, 1, 1);
                 }
             }
         }

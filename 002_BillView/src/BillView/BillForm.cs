@@ -103,6 +103,7 @@ namespace BillView
             BillFont.FourTeenFont = SysFont.GetFont(EFontSize.FourTeen, g);
             BillFont.SixTeenFont = SysFont.GetFont(EFontSize.SixTeen, g);
             BillFont.EighteenFont = SysFont.GetFont(EFontSize.Eighteen, g);
+            g.Dispose();
             // Any size at or below 12 is replaced by a 12-pixel 宋体 font, so a returned size of 10
             // becomes 12 pixels. Size is compared in the font's own unit, while the replacement is
             // always in pixels.

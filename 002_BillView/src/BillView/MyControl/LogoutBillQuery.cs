@@ -149,11 +149,11 @@ namespace BillView.MyControl
                         // only when a DataSet was built, so a failed build leaves them disabled.
                         this.dgvLogoutBill.EnableBtn();
                         string filter = this.GetLogoutBillSql();
-                        // The receipt-number filter and the BillID descending order are applied
-                        // locally, to the rows of the page just fetched. The server-side sort
-                        // field decides which rows are on the page; this local sort decides their
-                        // order on screen.
-                        DataTable logoutBillDataTable = DataGridViewHandle.DataTableSort(this.logoutBillBillDataSet.Tables["LogoutBillTable"], filter, "BillID", "Desc");
+                        // The receipt-number filter and the order are applied locally, to the
+                        // rows of the page just fetched: BillID descending until a column header
+                        // is clicked, then that column in the direction sent to the server.
+                        string sortColumn = this.ColumnHeaderIndex < 0 ? "BillID" : this.dgvLogoutBill.dgvDefine.Columns[this.ColumnHeaderIndex].Name;
+                        DataTable logoutBillDataTable = DataGridViewHandle.DataTableSort(this.logoutBillBillDataSet.Tables["LogoutBillTable"], filter, sortColumn, this.ColumnHeaderIndex < 0 ? "Desc" : this.sortDirect);
                         // The total comes from shared memory data rather than from the list count,
                         // because the list holds only one page.
                         this.dgvLogoutBill.TotalCount = BillMemoryData.GetInstance().LogoutBillTotalCount;
@@ -634,7 +634,7 @@ namespace BillView.MyControl
             this.dgvLogoutBill.PageIndex=ConvertType.StrToLong(this.dgvLogoutBill.SearchPage);
             // An out-of-range target restores the page that was current before, so a rejected jump
             // changes nothing.
-            if(this.dgvLogoutBill.PageIndex > this.dgvLogoutBill.PageCount)
+            if(this.dgvLogoutBill.PageIndex > this.dgvLogoutBill.PageCount || this.dgvLogoutBill.PageIndex < 1L)
             {
                 this.dgvLogoutBill.PageIndex=curPageIndex;
                 MyMessageBox.Show(ReaderResourceObject.GetResourceString("PleaseCurPageLessMaxPage"), ReaderResourceObject.GetResourceString("Reminder"), MessageBoxButtons.OK, (Icon)BillMemoryData.GetInstance().BillResourceManager.GetObject("Icon"));

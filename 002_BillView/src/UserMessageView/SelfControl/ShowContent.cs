@@ -62,7 +62,7 @@ namespace UserMessageView.SelfControl
         protected override void OnPaint(PaintEventArgs pe)
         {
             base.OnPaint(pe);
-            this.Font = SysFont.GetFont(EFontSize.SixTeen, CreateGraphics());
+            this.Font = SysFont.GetFont(EFontSize.SixTeen, pe.Graphics);
             // Text wraps at the client width less 10 pixels, and the control then resizes itself
             // to fit. A measured height of 40 gives Height 60.
             SizeF size = pe.Graphics.MeasureString(this.Text.Length < 1 ? "请输入要显示文本" : this.Text, this.Font, BodyBounds.Width - 10);
@@ -76,8 +76,10 @@ namespace UserMessageView.SelfControl
             base.OnResize(e);
             // Repaints using the _RectContext from the last OnPaint; before the first paint that
             // rectangle is empty.
-            Graphics g = Graphics.FromHwnd(this.Handle);
-            this.CustomPaint(g);
+            using (Graphics g = Graphics.FromHwnd(this.Handle))
+            {
+                this.CustomPaint(g);
+            }
         }
 
         private void CustomPaint(Graphics g)
@@ -88,22 +90,24 @@ namespace UserMessageView.SelfControl
             }
             catch
             { }
-            finally
-            {
-                g.Dispose();
-            }
         }
         protected void OnPaintBody(Graphics g)
         {
-            this.Font = SysFont.GetFont(EFontSize.SixTeen, this.CreateGraphics());
-            g.FillRectangle(new SolidBrush(this.BackColor), this.BodyBounds);
+            this.Font = SysFont.GetFont(EFontSize.SixTeen, g);
+            using (SolidBrush backBrush = new SolidBrush(this.BackColor))
+            {
+                g.FillRectangle(backBrush, this.BodyBounds);
+            }
             // Empty text shows a light grey placeholder in place of the content.
             if (this.Text.Length < 1)
             {
-                g.DrawString("请输入要显示文本", this.Font, new SolidBrush(Color.LightGray), _RectContext, format);
+                g.DrawString("请输入要显示文本", this.Font, Brushes.LightGray, _RectContext, format);
                 return;
             }
-            g.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), _RectContext, format);
+            using (SolidBrush foreBrush = new SolidBrush(this.ForeColor))
+            {
+                g.DrawString(this.Text, this.Font, foreBrush, _RectContext, format);
+            }
         }
         #endregion
     }
