@@ -9,8 +9,7 @@ namespace ReportProtocol.Zenvovel.VO.ReportResultCollectionVO
     {
         #region 返回拼接字符串
         /// <summary>
-        /// ABI is declared but not included in this output, so AcceptID never appears in the
-        /// rendered text.
+        /// Every field is written, ABI after TS as in the declarations.
         /// </summary>
         public override string ToString()
         {
@@ -23,6 +22,7 @@ namespace ReportProtocol.Zenvovel.VO.ReportResultCollectionVO
             resultStr.Append("<AQTY>" + AQTY + "</AQTY>");
             resultStr.Append("<UN>" + UN + "</UN>");
             resultStr.Append("<TS>" + TS + "</TS>");
+            resultStr.Append("<ABI>" + ABI + "</ABI>");
             resultStr.Append("<CT>" + CT + "</CT>");
             resultStr.Append("<UT>" + UT + "</UT>");
             // TTF is written before IF, SF and TF, so the tag order differs from the field order.
