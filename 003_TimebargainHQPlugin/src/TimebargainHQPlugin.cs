@@ -85,14 +85,14 @@ namespace TimebargainHQPlugin
                     ConfigPath = myHQConfigFilePath
                 };
                 //实例化窗口，就将初始化连接通讯服务器，将连接对象传回方法
-                MainWindow HQForm = new MainWindow(castInfo, "TimebargainHQ");
+                MainWindow HQForm = base.MyLogonedForm == null ? new MainWindow(castInfo, "TimebargainHQ") : null;
                 //将通讯类赋值给静态类
                 TimebargainMemoryData.GetInstance().TimebargainCommunicate = base.HttpCommunicate;
                 // Both the single link and the link collection are handed to the trading services,
                 // so they share the host's connections instead of opening their own.
                 TimebargainMemoryData.GetInstance().TimebargainCommunicates = base.HttpCommunicates;
                 // The logon window is built only once and cached, so later calls return the first
-                // window and ignore the new isLogoned value and the new HQForm built above.
+                // window and ignore the new isLogoned value; no quotes window is built for them.
                 if (base.MyLogonedForm == null)
                 {
                     TimebargainHQ.MainForm myLogonForm = new TimebargainHQ.MainForm(isLogoned, HQForm);
