@@ -5,7 +5,6 @@ using SYSCommon.VO.CommonVO;
 using BillProtocol.Zenvovel.VO.BillRequestVO;
 using BillProtocol.Zenvovel.VO.BillResponseVO;
 using BillProtocol.Zenvovel.VO.BillResultCollectionVO;
-using CommunicateInterface.Zenvovel.Communicate.Communicate;
 using CommunicateInterface.Zenvovel.VO.XmlVO;
 using BillService.VO;
 using SYSCommon;

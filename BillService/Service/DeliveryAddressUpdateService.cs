@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using BillProtocol.Zenvovel.VO.BillRequestVO;
 using BillProtocol.Zenvovel.VO.BillResponseVO;
-using CommunicateInterface.Zenvovel.Communicate.Communicate;
 using CommunicateInterface.Zenvovel.VO.XmlVO;
 using SYSCommon.VO.CommonVO;
 using BillService.VO;

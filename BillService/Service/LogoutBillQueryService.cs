@@ -4,7 +4,6 @@ using System.Threading;
 using BillProtocol.Zenvovel.VO.BillRequestVO;
 using BillProtocol.Zenvovel.VO.BillResponseVO;
 using BillProtocol.Zenvovel.VO.BillResultCollectionVO;
-using CommunicateInterface.Zenvovel.Communicate.Communicate;
 using CommunicateInterface.Zenvovel.VO.XmlVO;
 using SYSCommon.VO.CommonVO;
 using BillService.VO;
