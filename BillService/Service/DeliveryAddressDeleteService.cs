@@ -33,8 +33,7 @@ namespace BillService.Service
             {
                 // Any exception from the request, including a missing user session, is logged and
                 // turned into null below, as for a null reply.
-                DeliveryAddressDefResponseVO responseDeliveryAddress = DeliveryAddressDelete(condition);
-                return responseDeliveryAddress;
+                return DeliveryAddressDelete(condition);
             }
             catch (Exception ex)
             {

@@ -34,8 +34,7 @@ namespace BillService.Service
             {
                 // Errors thrown inside, such as no logged-in user, become an empty list, which
                 // looks the same as having no addresses.
-                List<DeliveryAddressQueryCollectionVO> deliveryAddressList = QueryDeliveryAddressInfo(condition);
-                return deliveryAddressList;
+                return QueryDeliveryAddressInfo(condition);
             }
             catch (Exception ex)
             {

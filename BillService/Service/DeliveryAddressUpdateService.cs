@@ -31,8 +31,7 @@ namespace BillService.Service
             try
             {
                 // Exceptions inside are logged and turned into null, as for a null reply.
-                DeliveryAddressUpdateResponseVO responseDeliveryAddress = DeliveryAddressUpdate(condition);
-                return responseDeliveryAddress;
+                return DeliveryAddressUpdate(condition);
             }
             catch (Exception ex)
             {

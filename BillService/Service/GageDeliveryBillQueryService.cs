@@ -34,8 +34,7 @@ namespace BillService.Service
             {
                 // Any exception inside becomes an empty list below, indistinguishable from no
                 // matching receipts.
-                List<GageDeliveryBillCollectionVO> gageDeliveryBillList = QueryGageDeliveryBillInfo(gageDeliveryBillConditionVO);
-                return gageDeliveryBillList;
+                return QueryGageDeliveryBillInfo(gageDeliveryBillConditionVO);
             }
             catch (Exception ex)
             {

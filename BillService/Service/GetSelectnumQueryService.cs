@@ -32,8 +32,7 @@ namespace BillService.Service
             try
             {
                 // Exceptions inside are logged and turned into null, as for a null reply.
-                GetSelectnumQueryResultVO resultVO = GetSelectnum(getSelectnumConditionVO);
-                return resultVO;
+                return GetSelectnum(getSelectnumConditionVO);
             }
             catch (Exception ex)
             {

@@ -33,8 +33,7 @@ namespace BillService.Service
             try
             {
                 // Exceptions inside become an empty list, which looks like no cancelled receipts.
-                List<LogoutBillCollectionVO> logoutBillList = QueryLogoutBillInfo(logoutBillQueryConditionVO);
-                return logoutBillList;
+                return QueryLogoutBillInfo(logoutBillQueryConditionVO);
             }
             catch (Exception ex)
             {
