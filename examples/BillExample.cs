@@ -18,7 +18,7 @@ namespace Examples
         {
             Program.SetUserFromSettings();
             BillMemoryData.GetInstance().BillCommunicate = ServicesExample.NewCommunicate(ELogIdentify.Bill);
-            var bills = new LogoutBillQueryService().QueryOutBillBySync(
+            var bills = new LogoutBillQueryService().QueryLogoutBillBySync(
                 new LogoutBillListConditionVO { CurrentPag = 1, PagNum = 5, SortFiled = "BII", IsAscDesc = 1 });
             Console.WriteLine("已注销作废仓单：共 {0} 条，本页 {1} 条", BillMemoryData.GetInstance().LogoutBillTotalCount, bills.Count);
             bills.ForEach(bill => Console.WriteLine("{0} {1} {2} {3}{4}", bill.BillID, bill.BreedName, bill.WarehouseID, bill.CommodityQty, bill.CommodityUnit));

@@ -157,7 +157,7 @@ namespace Tests
             {
                 BillMemoryData.GetInstance().BillCommunicate = new HTTPCommunicate(url, url, ELogIdentify.Bill);
                 long total = BillMemoryData.GetInstance().LogoutBillTotalCount;
-                Assert.Empty(new LogoutBillQueryService().QueryOutBillBySync(Page<LogoutBillListConditionVO>(1, 10)));
+                Assert.Empty(new LogoutBillQueryService().QueryLogoutBillBySync(Page<LogoutBillListConditionVO>(1, 10)));
                 Assert.Equal(total, BillMemoryData.GetInstance().LogoutBillTotalCount);
                 Assert.Equal("交易中心不支持该请求", new GetSelectnumQueryService().GetSelectnumBySync(new GetSelectnumConditionVO()).RetMessage);
                 Assert.Null(Wait(new SysTimeQueryService().QuerySysTimeByAsync));

@@ -45,12 +45,12 @@ namespace BillService.Service
         /// <summary>
         /// 查询抵顶交收仓单
         /// </summary>
-        /// <param name="unRegisterBillConditionVO">查询抵顶交收仓单条件</param>
+        /// <param name="gageDeliveryBillConditionVO">查询抵顶交收仓单条件</param>
         /// <param name="callback">回调</param>
-        public void QueryGageDeliveryBillByAsync(GageDeliveryBillConditionVO unRegisterBillConditionVO, WaitCallback callback)
+        public void QueryGageDeliveryBillByAsync(GageDeliveryBillConditionVO gageDeliveryBillConditionVO, WaitCallback callback)
         {
             // Arguments are validated synchronously, before work is queued.
-            if (unRegisterBillConditionVO == null)
+            if (gageDeliveryBillConditionVO == null)
             {
                 throw new ArgumentException("异步查询抵顶交收仓单出错，参数unRegisterBillConditionVO为空");
             }
@@ -59,7 +59,7 @@ namespace BillService.Service
                 throw new ArgumentException("异步查询抵顶交收仓单出错，参数callback值为空");
             }
             WaitCallStateVO waitCallState = new WaitCallStateVO();
-            waitCallState.RequestCondition = unRegisterBillConditionVO;
+            waitCallState.RequestCondition = gageDeliveryBillConditionVO;
             waitCallState.CallBack = callback;
             // The query and callback execute on a thread-pool thread.
             ThreadPool.QueueUserWorkItem(new WaitCallback(QueryGageDeliveryBillInfoState), waitCallState);
@@ -78,8 +78,8 @@ namespace BillService.Service
             try
             {
                 WaitCallStateVO waitCallState = (WaitCallStateVO)o;
-                GageDeliveryBillConditionVO unRegisterBillConditionVO = (GageDeliveryBillConditionVO)waitCallState.RequestCondition;
-                List<GageDeliveryBillCollectionVO> gageDeliveryBillList= QueryGageDeliveryBillBySync(unRegisterBillConditionVO);
+                GageDeliveryBillConditionVO gageDeliveryBillConditionVO = (GageDeliveryBillConditionVO)waitCallState.RequestCondition;
+                List<GageDeliveryBillCollectionVO> gageDeliveryBillList= QueryGageDeliveryBillBySync(gageDeliveryBillConditionVO);
                 // The list given to the callback is never null; failures deliver an empty list.
                 waitCallState.CallBack.Invoke(gageDeliveryBillList);
             }
@@ -94,9 +94,9 @@ namespace BillService.Service
         /// <summary>
         /// 查询抵顶交收仓单
         /// </summary>
-        /// <param name="unRegisterBillConditionVO">查询抵顶交收仓单条件VO</param>
+        /// <param name="gageDeliveryBillConditionVO">查询抵顶交收仓单条件VO</param>
         /// <returns>抵顶交收仓单</returns>
-        private List<GageDeliveryBillCollectionVO> QueryGageDeliveryBillInfo(GageDeliveryBillConditionVO unRegisterBillConditionVO)
+        private List<GageDeliveryBillCollectionVO> QueryGageDeliveryBillInfo(GageDeliveryBillConditionVO gageDeliveryBillConditionVO)
         {
             // Paging and sorting are sent under the logged-in user's session; no user means an
             // exception.
@@ -111,10 +111,10 @@ namespace BillService.Service
 
             request.UserID = userInfo.UserID;
             // CurrentPag and PagNum pass paging straight through; no range checks are made here.
-            request.CurrentPag = unRegisterBillConditionVO.CurrentPag;
-            request.IsAscDesc = unRegisterBillConditionVO.IsAscDesc;
-            request.PagNum = unRegisterBillConditionVO.PagNum;
-            request.SortFiled = unRegisterBillConditionVO.SortFiled;
+            request.CurrentPag = gageDeliveryBillConditionVO.CurrentPag;
+            request.IsAscDesc = gageDeliveryBillConditionVO.IsAscDesc;
+            request.PagNum = gageDeliveryBillConditionVO.PagNum;
+            request.SortFiled = gageDeliveryBillConditionVO.SortFiled;
             request.SessionID = userInfo.UserLogoedInfo.SessionID;
 
             GageDeliveryBillQueryResponseVO query = (GageDeliveryBillQueryResponseVO)BillMemoryData.GetInstance().

@@ -13,16 +13,16 @@ using SYSCommon.Library;
 namespace BillService.Service
 {
     /// <summary>
-    /// 查询已出库仓单
+    /// 查询已注销仓单
     /// </summary>
     public class LogoutBillQueryService
     {
         /// <summary>
-        /// 查询已出库仓单
+        /// 查询已注销仓单
         /// </summary>
-        /// <param name="logoutBillQueryConditionVO">查询已出库仓单条件</param>
-        /// <returns>已出库仓单列表</returns>
-        public List<LogoutBillCollectionVO> QueryOutBillBySync(LogoutBillListConditionVO logoutBillQueryConditionVO)
+        /// <param name="logoutBillQueryConditionVO">查询已注销仓单条件</param>
+        /// <returns>已注销仓单列表</returns>
+        public List<LogoutBillCollectionVO> QueryLogoutBillBySync(LogoutBillListConditionVO logoutBillQueryConditionVO)
         {
             // Null condition throws before the try, outside the logging path.
             if (logoutBillQueryConditionVO == null)
@@ -42,9 +42,9 @@ namespace BillService.Service
             }
         }
         /// <summary>
-        /// 查询已出库仓单
+        /// 查询已注销仓单
         /// </summary>
-        /// <param name="logoutBillQueryConditionVO">查询已出库仓单条件</param>
+        /// <param name="logoutBillQueryConditionVO">查询已注销仓单条件</param>
         /// <param name="callback">回调</param>
         public void QueryLogoutBillByAsync(LogoutBillListConditionVO logoutBillQueryConditionVO, WaitCallback callback)
         {
@@ -79,7 +79,7 @@ namespace BillService.Service
             {
                 WaitCallStateVO waitCallState = (WaitCallStateVO)o;
                 LogoutBillListConditionVO logoutBillQueryConditionVO = (LogoutBillListConditionVO)waitCallState.RequestCondition;
-                List<LogoutBillCollectionVO> logoutBillList = QueryOutBillBySync(logoutBillQueryConditionVO);
+                List<LogoutBillCollectionVO> logoutBillList = QueryLogoutBillBySync(logoutBillQueryConditionVO);
                 // The callback always gets a non-null list, empty on a null reply, a server error
                 // or an exception.
                 waitCallState.CallBack.Invoke(logoutBillList);
@@ -93,10 +93,10 @@ namespace BillService.Service
         }
 
         /// <summary>
-        /// 查询已出库仓单
+        /// 查询已注销仓单
         /// </summary>
-        /// <param name="logoutBillQueryConditionVO">查询已出库仓单条件VO</param>
-        /// <returns>已出库仓单</returns>
+        /// <param name="logoutBillQueryConditionVO">查询已注销仓单条件VO</param>
+        /// <returns>已注销仓单</returns>
         private List<LogoutBillCollectionVO> QueryLogoutBillInfo(LogoutBillListConditionVO logoutBillQueryConditionVO)
         {
             // The request uses the current user's session; without a login this throws.
