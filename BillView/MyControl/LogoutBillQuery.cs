@@ -169,10 +169,9 @@ namespace BillView.MyControl
 
         private void FillLogoutBillCallback(object o)
         {
-            SendOrPostCallback d = new SendOrPostCallback(this.FillLogoutBill);
             // Send blocks the worker thread until FillLogoutBill has finished on the UI thread.
             // The DataSet and grid are therefore never touched from two threads at once.
-            this.billForm.synchronizationContest.Send(d, o);
+            this.billForm.synchronizationContest.Send(this.FillLogoutBill, o);
         }
 
         private void FirstPageClick(object sender, EventArgs e)
@@ -186,13 +185,13 @@ namespace BillView.MyControl
         /// dictionary in dictionary order. Returns null on any failure, and the caller checks for
         /// that.
         /// </summary>
-        private DataSet GetLogoutBillDataSet(List<LogoutBillCollectionVO> logoutBillBillInfoList, Dictionary<string, ColItemInfoVO> dictOrderColumnInfo)
+        private DataSet GetLogoutBillDataSet(List<LogoutBillCollectionVO> logoutBillBillInfoList, Dictionary<string, ColItemInfoVO> dictColumnInfo)
         {
             DataSet dataSet = new DataSet();
             DataTable table = new DataTable("LogoutBillTable");
             try
             {
-                foreach (KeyValuePair<string, ColItemInfoVO> pair in dictOrderColumnInfo)
+                foreach (KeyValuePair<string, ColItemInfoVO> pair in dictColumnInfo)
                 {
                     Type type = DataGridViewHandle.GetColumnType(pair.Value.DataType);
                     DataColumn column = new DataColumn(pair.Key, type);
@@ -291,8 +290,8 @@ namespace BillView.MyControl
             // the application base directory. The same IniFile object is reused later when the
             // layout is saved.
             this.logoutBillBillQueryIniFile = new IniFile(string.Format("{0}{1}{2}", AppDomain.CurrentDomain.BaseDirectory, @"BillModule/Config/BillItems/", "LogoutBillQuery.ini"));
-            Dictionary<string, string> cisVariableInfo = this.logoutBillBillQueryIniFile.GetAllKeyValue("LogoutBillQuery");
-            this.dictLogoutBillQueryColumnInfo = DataGridViewHandle.GetDataGridViewColumnInfo(cisVariableInfo);
+            Dictionary<string, string> keyValues = this.logoutBillBillQueryIniFile.GetAllKeyValue("LogoutBillQuery");
+            this.dictLogoutBillQueryColumnInfo = DataGridViewHandle.GetDataGridViewColumnInfo(keyValues);
             DataGridViewHandle.InitDataGridViewColumn(this.dgvLogoutBill.dgvDefine, this.dictLogoutBillQueryColumnInfo);
         }
 
@@ -300,8 +299,8 @@ namespace BillView.MyControl
         {
             try
             {
-                ToolStripMenuItem child = new ToolStripMenuItem(ReaderResourceObject.GetResourceString("ShowItems"));
-                this.contextMenuStripLogoutBill.Items.Add(child);
+                ToolStripMenuItem showItems = new ToolStripMenuItem(ReaderResourceObject.GetResourceString("ShowItems"));
+                this.contextMenuStripLogoutBill.Items.Add(showItems);
                 foreach (KeyValuePair<string, ColItemInfoVO> pair in this.dictLogoutBillQueryColumnInfo)
                 {
                     ColItemInfoVO colItem = this.dictLogoutBillQueryColumnInfo[pair.Key];
@@ -311,27 +310,27 @@ namespace BillView.MyControl
                     {
                         // The menu item's Name is the column key, so the click handler can tell
                         // which column to toggle.
-                        ToolStripMenuItem item2 = new ToolStripMenuItem(ReaderResourceObject.GetResourceString(pair.Key), null, null, pair.Key);
-                        child.DropDownItems.Add(item2);
+                        ToolStripMenuItem item = new ToolStripMenuItem(ReaderResourceObject.GetResourceString(pair.Key), null, null, pair.Key);
+                        showItems.DropDownItems.Add(item);
                         if (colItem.DisplayType == 0)
                         {
-                            item2.Checked = true;
+                            item.Checked = true;
                         }
                         else
                         {
-                            item2.Checked = false;
+                            item.Checked = false;
                         }
-                        item2.Click += new EventHandler(this.LogoutBillStripMenuItems_Click);
+                        item.Click += new EventHandler(this.LogoutBillStripMenuItems_Click);
                     }
                 }
-                ToolStripMenuItem item3 = new ToolStripMenuItem(ReaderResourceObject.GetResourceString("SavePlotItem"));
-                this.contextMenuStripLogoutBill.Items.Add(item3);
-                item3.Click += new EventHandler(this.SaveLogoutBillPlotF5_Click);
-                ToolStripMenuItem item4 = new ToolStripMenuItem(ReaderResourceObject.GetResourceString("DataExport"));
-                this.contextMenuStripLogoutBill.Items.Add(item4);
-                ToolStripMenuItem item5 = new ToolStripMenuItem(ReaderResourceObject.GetResourceString("ExportToXLS"), null, null, "XLS");
-                item4.DropDownItems.Add(item5);
-                item5.Click += new EventHandler(this.LogoutBillExport_Click);
+                ToolStripMenuItem savePlotItem = new ToolStripMenuItem(ReaderResourceObject.GetResourceString("SavePlotItem"));
+                this.contextMenuStripLogoutBill.Items.Add(savePlotItem);
+                savePlotItem.Click += new EventHandler(this.SaveLogoutBillPlotF5_Click);
+                ToolStripMenuItem dataExport = new ToolStripMenuItem(ReaderResourceObject.GetResourceString("DataExport"));
+                this.contextMenuStripLogoutBill.Items.Add(dataExport);
+                ToolStripMenuItem exportToXls = new ToolStripMenuItem(ReaderResourceObject.GetResourceString("ExportToXLS"), null, null, "XLS");
+                dataExport.DropDownItems.Add(exportToXls);
+                exportToXls.Click += new EventHandler(this.LogoutBillExport_Click);
             }
             catch (Exception exception)
             {
@@ -355,14 +354,14 @@ namespace BillView.MyControl
             this.dgvLogoutBill.BtnMouseOverColor = Color.Black;
             this.dgvLogoutBill.DataSource = null;
             this.dgvLogoutBill.Dock = DockStyle.Fill;
-            this.dgvLogoutBill.Location = new Point(0, 0x27);
+            this.dgvLogoutBill.Location = new Point(0, 39);
             this.dgvLogoutBill.Margin = new Padding(0, 3, 0, 0);
             this.dgvLogoutBill.Name = "dgvLogoutBill";
             this.dgvLogoutBill.NumPerPage = 10;
-            this.dgvLogoutBill.Size = new Size(0x272, 0x122);
+            this.dgvLogoutBill.Size = new Size(626, 290);
             this.dgvLogoutBill.TabIndex = 2;
             this.contextMenuStripLogoutBill.Name = "contextMenuStripLogoutBill";
-            this.contextMenuStripLogoutBill.Size = new Size(0x3d, 4);
+            this.contextMenuStripLogoutBill.Size = new Size(61, 4);
             this.pnlFilter.Controls.Add(this.btnReset);
             this.pnlFilter.Controls.Add(this.txtBillID);
             this.pnlFilter.Controls.Add(this.btnQuery);
@@ -370,7 +369,7 @@ namespace BillView.MyControl
             this.pnlFilter.Dock = DockStyle.Top;
             this.pnlFilter.Location = new Point(0, 0);
             this.pnlFilter.Name = "pnlFilter";
-            this.pnlFilter.Size = new Size(0x272, 0x27);
+            this.pnlFilter.Size = new Size(626, 39);
             this.pnlFilter.TabIndex = 7;
             this.btnReset.Angle = 0;
             this.btnReset.BackColor = SystemColors.AppWorkspace;
@@ -382,26 +381,26 @@ namespace BillView.MyControl
             this.btnReset.FilletRadius = 2;
             this.btnReset.FlatAppearance.BorderColor = Color.FromArgb(240, 240, 240);
             this.btnReset.FlatAppearance.BorderSize = 0;
-            this.btnReset.FlatAppearance.MouseDownBackColor = Color.FromArgb(0xec, 0xf3, 0xf6);
-            this.btnReset.FlatAppearance.MouseOverBackColor = Color.FromArgb(0xec, 0xf3, 0xf6);
+            this.btnReset.FlatAppearance.MouseDownBackColor = Color.FromArgb(236, 243, 246);
+            this.btnReset.FlatAppearance.MouseOverBackColor = Color.FromArgb(236, 243, 246);
             this.btnReset.FlatStyle = FlatStyle.Flat;
             this.btnReset.ForeColor = Color.White;
             this.btnReset.IsSpecialBackColor = false;
-            this.btnReset.Location = new Point(0x11c, 8);
+            this.btnReset.Location = new Point(284, 8);
             this.btnReset.Margin = new Padding(3, 4, 3, 4);
             this.btnReset.Name = "btnReset";
-            this.btnReset.Size = new Size(0x3a, 0x17);
+            this.btnReset.Size = new Size(58, 23);
             this.btnReset.Style = ControlStyleEnum.Style2;
-            this.btnReset.TabIndex = 0x8d;
+            this.btnReset.TabIndex = 141;
             this.btnReset.Text = "重置";
             this.btnReset.UseVisualStyleBackColor = false;
             this.btnReset.Click += new EventHandler(this.btnReset_Click);
             this.txtBillID.BorderColor = SystemColors.ActiveBorder;
             this.txtBillID.BorderStyle = BorderStyle.FixedSingle;
             this.txtBillID.DataType = DataType.Int;
-            this.txtBillID.Location = new Point(0x3e, 8);
+            this.txtBillID.Location = new Point(62, 8);
             this.txtBillID.Name = "txtBillID";
-            this.txtBillID.Size = new Size(0x76, 0x15);
+            this.txtBillID.Size = new Size(118, 21);
             this.txtBillID.TabIndex = 9;
             this.txtBillID.KeyPress += new KeyPressEventHandler(this.txtBillID_KeyPress);
             this.btnQuery.Angle = 0;
@@ -412,7 +411,7 @@ namespace BillView.MyControl
             this.btnQuery.IsSpecialBackColor = false;
             this.btnQuery.Location = new Point(200, 8);
             this.btnQuery.Name = "btnQuery";
-            this.btnQuery.Size = new Size(0x4b, 0x17);
+            this.btnQuery.Size = new Size(75, 23);
             this.btnQuery.Style = ControlStyleEnum.Style2;
             this.btnQuery.TabIndex = 8;
             this.btnQuery.Text = "立即搜索";
@@ -421,7 +420,7 @@ namespace BillView.MyControl
             this.labBillID.AutoSize = true;
             this.labBillID.Location = new Point(4, 8);
             this.labBillID.Name = "labBillID";
-            this.labBillID.Size = new Size(0x35, 12);
+            this.labBillID.Size = new Size(53, 12);
             this.labBillID.TabIndex = 7;
             this.labBillID.Text = "仓单号：";
             this.labBillID.TextAlign = ContentAlignment.MiddleLeft;
@@ -430,7 +429,7 @@ namespace BillView.MyControl
             base.Controls.Add(this.dgvLogoutBill);
             base.Controls.Add(this.pnlFilter);
             base.Name = "LogoutBillQuery";
-            base.Size = new Size(0x272, 0x149);
+            base.Size = new Size(626, 329);
             base.Load += new EventHandler(this.LogoutBillQuery_Load);
             this.pnlFilter.ResumeLayout(false);
             this.pnlFilter.PerformLayout();
@@ -520,11 +519,11 @@ namespace BillView.MyControl
             {
                 // The service expects 1 for descending and 0 for anything else, including the
                 // initial "ASC".
-                logoutBillLogListCondition.IsAscDesc = (short)1;
+                logoutBillLogListCondition.IsAscDesc = 1;
             }
             else
             {
-                logoutBillLogListCondition.IsAscDesc = (short)0;
+                logoutBillLogListCondition.IsAscDesc = 0;
             }
             logoutBillLogListCondition.PagNum = this.dgvLogoutBill.NumPerPage;
             logoutBillLogListCondition.SortFiled = this.sortField;
