@@ -65,11 +65,9 @@ namespace ReportService.Service
             WaitCallStateVO waitcallstate = o as WaitCallStateVO;
             TimebargainHoldDetailReportConditionVO condition = (TimebargainHoldDetailReportConditionVO)waitcallstate.RequestCondition;
 
-            var CallBack = TimebargainHoldDetailReportQuery(condition);
-
             // The callback receives null whenever the query failed before or during the request,
             // so it has to check for null.
-            waitcallstate.CallBack(CallBack);
+            waitcallstate.CallBack(TimebargainHoldDetailReportQuery(condition));
         }
 
         /// <summary>

@@ -63,9 +63,7 @@ namespace ReportService.Service
             WaitCallStateVO waitcallstate = o as WaitCallStateVO;
             TimebargainHoldReportConditionVO condition = (TimebargainHoldReportConditionVO)waitcallstate.RequestCondition;
 
-            var CallBack = TimebargainHoldReportQuery(condition);
-
-            waitcallstate.CallBack(CallBack);
+            waitcallstate.CallBack(TimebargainHoldReportQuery(condition));
         }
 
         /// <summary>

@@ -61,9 +61,7 @@ namespace ReportService.Service
             WaitCallStateVO waitcallstate = o as WaitCallStateVO;
             TimebargainOrderReportConditionVO condition = (TimebargainOrderReportConditionVO)waitcallstate.RequestCondition;
 
-            var CallBack = TimebargainOrderReportQuery(condition);
-
-            waitcallstate.CallBack(CallBack);
+            waitcallstate.CallBack(TimebargainOrderReportQuery(condition));
         }
 
         /// <summary>

@@ -60,9 +60,7 @@ namespace ReportService.Service
             WaitCallStateVO waitcallstate = o as WaitCallStateVO;
             TimebargainTradeContractQueryRequestVO condition = (TimebargainTradeContractQueryRequestVO)waitcallstate.RequestCondition;
 
-            var CallBack = TimebargainTradeContractQuery(condition);
-
-            waitcallstate.CallBack(CallBack);
+            waitcallstate.CallBack(TimebargainTradeContractQuery(condition));
         }
 
         private TimebargainTradeContractQueryResponseVO TimebargainTradeContractQuery(TimebargainTradeContractQueryRequestVO condition)

@@ -63,9 +63,7 @@ namespace ReportService.Service
             WaitCallStateVO waitcallstate = o as WaitCallStateVO;
             TimebargainTradeDetailReportConditionVO condition = (TimebargainTradeDetailReportConditionVO)waitcallstate.RequestCondition;
 
-            var CallBack = TimebargainTradeDetailReportQuery(condition);
-
-            waitcallstate.CallBack(CallBack);
+            waitcallstate.CallBack(TimebargainTradeDetailReportQuery(condition));
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ using System.Threading;
 namespace ReportService.Service
 {
     /// <summary>
-    /// Fetches the trade contract report, either on the calling thread or on a thread-pool thread
+    /// Fetches the trade report, either on the calling thread or on a thread-pool thread
     /// that hands the result to a callback.
     /// </summary>
     public class TimebargainTradeReportQueryService
@@ -61,9 +61,7 @@ namespace ReportService.Service
             WaitCallStateVO waitcallstate = o as WaitCallStateVO;
             TimebargainTradeReportQueryRequestVO condition = (TimebargainTradeReportQueryRequestVO)waitcallstate.RequestCondition;
 
-            var CallBack = TimebargainTradeReportQuery(condition);
-
-            waitcallstate.CallBack(CallBack);
+            waitcallstate.CallBack(TimebargainTradeReportQuery(condition));
         }
 
         private TimebargainTradeReportQueryResponseVO TimebargainTradeReportQuery(TimebargainTradeReportQueryRequestVO condition)
