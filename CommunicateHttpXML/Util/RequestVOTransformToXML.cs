@@ -25,8 +25,7 @@ namespace CommunicateHttpXML.Util
             xe1.SetAttribute("name", reqVO.GetProtocolName());
             SetObjToXmlStr(reqVO, doc, xe1);
             xn.AppendChild(xe1);
-            strRequest = doc.InnerXml;
-            return strRequest;
+            return doc.InnerXml;
         }
         private static void SetObjToXmlStr(object sourceObj, XmlDocument xmlDoc, XmlElement xe1)
         {
@@ -56,9 +55,6 @@ namespace CommunicateHttpXML.Util
                     XmlElement XE = null;
                     //泛型类型
                     Type type = ff.FieldType;
-                    //泛型类型参数数组
-                    Type[] typeArguments = ff.FieldType.GetGenericArguments();
-                    Type typeP1 = typeArguments[0];
                     //泛型对象
                     object dArg = ff.GetValue(sourceObj);
                     // Count and get_Item are looked up by name, so the generic field must be a

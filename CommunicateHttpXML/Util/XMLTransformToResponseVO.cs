@@ -27,7 +27,6 @@ namespace CommunicateHttpXML.Util
             // The reply must have ZENVOVEL at the root with a REP child; if ZENVOVEL is missing the
             // chained call throws, and a missing REP leaves the object untouched.
             XmlNode xn = doc.SelectSingleNode("ZENVOVEL").SelectSingleNode("REP");
-            XmlElement xe = (XmlElement)xn;
             SetValue(repVO, xn);
         }
         /// <summary>
