@@ -77,7 +77,7 @@ namespace TimebargainHQPlugin
                 int networkNum = SYSCommon.CommonMemoryData.GetInstance().SysConfigInfo.CurNetwork;
                 // The server is chosen from the list for the network the host is currently on.
                 PluginInterface.VO.ServerInfoVO curServerInfo = RandSelectService.GetServer(curPluginInfo.ServerInfoListDictionary, networkNum);
-                ParameterInfoVO castInfo = new ParameterInfoVO()
+                ParameterInfoVO parameterInfo = new ParameterInfoVO()
                 {
                     IPAddress = curServerInfo.IPAddress,
                     Port = curServerInfo.Port,
@@ -85,7 +85,7 @@ namespace TimebargainHQPlugin
                     ConfigPath = myHQConfigFilePath
                 };
                 //实例化窗口，就将初始化连接通讯服务器，将连接对象传回方法
-                MainWindow HQForm = base.MyLogonedForm == null ? new MainWindow(castInfo, "TimebargainHQ") : null;
+                MainWindow HQForm = base.MyLogonedForm == null ? new MainWindow(parameterInfo, "TimebargainHQ") : null;
                 //将通讯类赋值给静态类
                 TimebargainMemoryData.GetInstance().TimebargainCommunicate = base.HttpCommunicate;
                 // Both the single link and the link collection are handed to the trading services,
@@ -95,8 +95,7 @@ namespace TimebargainHQPlugin
                 // window and ignore the new isLogoned value; no quotes window is built for them.
                 if (base.MyLogonedForm == null)
                 {
-                    TimebargainHQ.MainForm myLogonForm = new TimebargainHQ.MainForm(isLogoned, HQForm);
-                    base.MyLogonedForm = myLogonForm;
+                    base.MyLogonedForm = new TimebargainHQ.MainForm(isLogoned, HQForm);
                 }
                 return base.MyLogonedForm;
             }
