@@ -175,7 +175,7 @@ namespace Tests
         [Fact]
         public void PendingOrdersAnswerThroughCallback()
         {
-            var response = (PendingOrderQueryResponseVO)Answer(cb => new PendingOrderQueryServiece().PendingOrderQuerySync(
+            var response = (PendingOrderQueryResponseVO)Answer(cb => new PendingOrderQueryServiece().PendingOrderQueryAsync(
                 new PendingOrderQueryConditionVO { CommodityID = "AG01", BuySell = 1, StartNO = 1, EndNO = 10, SnapshotsTime = "0" }, cb));
             Assert.Equal(new[] { "5229 5", "5230 10" }, response.ResultList.ResultCollection.ConvertAll(r => r.Price + " " + r.Quantity));
             Assert.All(response.ResultList.ResultCollection, r => Assert.Equal("AG01/1", r.CommodityID + "/" + r.BuySell));
@@ -275,8 +275,8 @@ namespace Tests
             Assert.NotSame(first7001, cache[0]);
 
             var sum = new HoldSumQueryService();
-            sum.QueryHoldDetailBySync(new HoldSumQueryConditionVO { CommodityID = "AG01" });
-            var sums = sum.QueryHoldDetailBySync(new HoldSumQueryConditionVO());
+            sum.QueryHoldSumBySync(new HoldSumQueryConditionVO { CommodityID = "AG01" });
+            var sums = sum.QueryHoldSumBySync(new HoldSumQueryConditionVO());
             Assert.Equal(new[] { "AG01/1", "AG01/2", "CU01/2" }, sums.ConvertAll(r => r.CommodityID + "/" + r.BuySell));
         }
 

@@ -97,30 +97,30 @@ namespace TimebargainService.Service.TimebargainDeliveryService
             }
 
             //拼装请求包
-            DeliveryNodeTimeQueryRequestVO commodityDataReqPacket = new DeliveryNodeTimeQueryRequestVO();
-            commodityDataReqPacket.UserID = userInfoVO.UserID;
-            commodityDataReqPacket.SessionID = userInfoVO.UserLogoedInfo.SessionID;
+            DeliveryNodeTimeQueryRequestVO nodeTimeReqPacket = new DeliveryNodeTimeQueryRequestVO();
+            nodeTimeReqPacket.UserID = userInfoVO.UserID;
+            nodeTimeReqPacket.SessionID = userInfoVO.UserLogoedInfo.SessionID;
 
             //发送到服务器端
-            DeliveryNodeTimeQueryResponseVO commodityDataResPacket = (DeliveryNodeTimeQueryResponseVO)TimebargainMemoryData.GetInstance().TimebargainCommunicates[ProductTypeEnum.TimebargainDelivery.ToString()].GetRepsonseVOByRequestVO(commodityDataReqPacket);
+            DeliveryNodeTimeQueryResponseVO nodeTimeResPacket = (DeliveryNodeTimeQueryResponseVO)TimebargainMemoryData.GetInstance().TimebargainCommunicates[ProductTypeEnum.TimebargainDelivery.ToString()].GetRepsonseVOByRequestVO(nodeTimeReqPacket);
 
-            List<DeliveryNodeTimeResultCollectionVO> commodityDataResVOList = new List<DeliveryNodeTimeResultCollectionVO>();
+            List<DeliveryNodeTimeResultCollectionVO> nodeTimeResVOList = new List<DeliveryNodeTimeResultCollectionVO>();
             // A reply with a list but no Result carries no failure code, so its list is kept.
-            if (commodityDataResPacket == null || commodityDataResPacket.ResultList == null)
+            if (nodeTimeResPacket == null || nodeTimeResPacket.ResultList == null)
             {
                 TimebargainMemoryData.GetInstance().TimebargainLogger.Error("交收交易节信息查询出错：返回包为空");
             }
-            else if (commodityDataResPacket.Result != null && commodityDataResPacket.Result.RetCode < 0)
+            else if (nodeTimeResPacket.Result != null && nodeTimeResPacket.Result.RetCode < 0)
             {
                 // Keeps the server message for display, while the returned list stays empty.
-                TimebargainMemoryData.GetInstance().SetRetMessage(commodityDataResPacket.Result);
-                TimebargainMemoryData.GetInstance().TimebargainLogger.Error(string.Format("交收交易节信息查询出错：{0}({1})", commodityDataResPacket.Result.RetMessage, commodityDataResPacket.Result.RetCode.ToString()));
+                TimebargainMemoryData.GetInstance().SetRetMessage(nodeTimeResPacket.Result);
+                TimebargainMemoryData.GetInstance().TimebargainLogger.Error(string.Format("交收交易节信息查询出错：{0}({1})", nodeTimeResPacket.Result.RetMessage, nodeTimeResPacket.Result.RetCode.ToString()));
             }
             else
             {
-                commodityDataResVOList = commodityDataResPacket.ResultList.ResultCollection;
+                nodeTimeResVOList = nodeTimeResPacket.ResultList.ResultCollection;
             }
-            return commodityDataResVOList;
+            return nodeTimeResVOList;
         }
     }
 }

@@ -66,9 +66,9 @@ namespace TimebargainService.Service.TimebargainDeliveryService
             {
                 WaitCallStateVO stateVO = (WaitCallStateVO)o;
 
-                List<GageBillQtyResultCollectionVO> orderList = QueryGageBillQtyBySync();
+                List<GageBillQtyResultCollectionVO> gageBillQtyList = QueryGageBillQtyBySync();
                 // The callback runs on a pool thread, and any exception it throws is logged below.
-                stateVO.CallBack(orderList);
+                stateVO.CallBack(gageBillQtyList);
             }
             catch (Exception e)
             {

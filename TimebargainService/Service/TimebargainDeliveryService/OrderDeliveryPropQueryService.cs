@@ -92,9 +92,9 @@ namespace TimebargainService.Service.TimebargainDeliveryService
 
                 OrderDeliveryPropQueryConditionVO OrderDeliveryPropQueryConditionVO = (OrderDeliveryPropQueryConditionVO)stateVO.RequestCondition;
                 
-                List<OrderDeliveryPropResultCollectionVO> orderConditionVOList = QueryOrderDeliveryPropBySync(OrderDeliveryPropQueryConditionVO);
+                List<OrderDeliveryPropResultCollectionVO> orderDeliveryPropList = QueryOrderDeliveryPropBySync(OrderDeliveryPropQueryConditionVO);
 
-                stateVO.CallBack(orderConditionVOList);
+                stateVO.CallBack(orderDeliveryPropList);
             }
             catch (Exception ee)
             {
@@ -127,7 +127,7 @@ namespace TimebargainService.Service.TimebargainDeliveryService
             //调用会员端接口
             OrderDeliveryPropQueryResponseVO OrderDeliveryPropQueryResponseVO = (OrderDeliveryPropQueryResponseVO)TimebargainMemoryData.GetInstance().TimebargainCommunicates["TimebargainDelivery"].GetRepsonseVOByRequestVO(OrderDeliveryPropQueryRequestVO);
             //定义返回结果
-            List<OrderDeliveryPropResultCollectionVO> orderConditionList = new List<OrderDeliveryPropResultCollectionVO>();
+            List<OrderDeliveryPropResultCollectionVO> orderDeliveryPropList = new List<OrderDeliveryPropResultCollectionVO>();
             //处理返回结果
             if (OrderDeliveryPropQueryResponseVO == null || OrderDeliveryPropQueryResponseVO.ResultList == null)
             {
@@ -146,10 +146,10 @@ namespace TimebargainService.Service.TimebargainDeliveryService
             {
                 // The server's collection is returned as is, so it may be null if the response
                 // carries a ResultList without a collection.
-                orderConditionList = OrderDeliveryPropQueryResponseVO.ResultList.ResultCollection;
+                orderDeliveryPropList = OrderDeliveryPropQueryResponseVO.ResultList.ResultCollection;
             }
             //返回结果集
-            return orderConditionList;
+            return orderDeliveryPropList;
         }
     }
 }

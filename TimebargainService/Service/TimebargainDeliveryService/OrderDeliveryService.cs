@@ -19,8 +19,8 @@ namespace TimebargainService.Service.TimebargainDeliveryService
         /// <returns></returns>
         public OrderDeliveryResponseVO OrderDeliveryBySync(OrderDeliveryConditionVO orderConditionVO)
         {
-            // Unlike the property query, every failure here returns null, including the exception
-            // path.
+            // Unlike the property query, a bad argument, a missing user or an exception returns
+            // null; a reply, even a rejected one, is returned as it is.
             if (orderConditionVO == null)
             {
                 TimebargainMemoryData.GetInstance().TimebargainLogger.Error("同步入交收委托单出错，参数orderConditionVO值为空");

@@ -85,9 +85,9 @@ namespace TimebargainService.Service.TimebargainTradeService
 
                 CommDataQueryConditionVO commodityDataQueryConditionVO = (CommDataQueryConditionVO)stateVO.RequestCondition;
 
-                List<CommDataResultCollectionVO> commodityDataConditionVO = QueryCommodityDataBySync(commodityDataQueryConditionVO);
+                List<CommDataResultCollectionVO> commodityDataList = QueryCommodityDataBySync(commodityDataQueryConditionVO);
 
-                stateVO.CallBack(commodityDataConditionVO);
+                stateVO.CallBack(commodityDataList);
             }
             catch (Exception ee)
             {
@@ -119,7 +119,7 @@ namespace TimebargainService.Service.TimebargainTradeService
             //调用会员端接口
             CommDataQueryResponseVO commodityDataQueryResponseVO = (CommDataQueryResponseVO)TimebargainMemoryData.GetInstance().TimebargainCommunicates["TimebargainTrader"].GetRepsonseVOByRequestVO(commodityDataInfoRequestVO);
             //定义返回结果
-            List<CommDataResultCollectionVO> commodityDataConditionList = new List<CommDataResultCollectionVO>();
+            List<CommDataResultCollectionVO> commodityDataList = new List<CommDataResultCollectionVO>();
             //处理返回结果
             if (commodityDataQueryResponseVO == null || commodityDataQueryResponseVO.ResultList == null)
             {
@@ -135,10 +135,10 @@ namespace TimebargainService.Service.TimebargainTradeService
             }
             else
             {
-                commodityDataConditionList = commodityDataQueryResponseVO.ResultList.ResultCollection;
+                commodityDataList = commodityDataQueryResponseVO.ResultList.ResultCollection;
             }
             //返回结果集
-            return commodityDataConditionList;
+            return commodityDataList;
         }
     }
 }

@@ -143,7 +143,7 @@ namespace TimebargainService.Service.TimebargainTradeService
             }
             // The response's own collection is returned as is. No copy is made here.
             commodityInfoList = commodityQueryResponseVO.ResultList.ResultCollection;
-            GetCommodityInfoList(commodityInfoList);
+            SetCommodityInfoList(commodityInfoList);
             return commodityInfoList;
         }
 
@@ -151,7 +151,7 @@ namespace TimebargainService.Service.TimebargainTradeService
         /// Keeps only the ID and name of each commodity, and replaces the shared CommodityInfoList
         /// with the new list.
         /// </summary>
-        private void GetCommodityInfoList(List<CommodityResultCollectionVO> commodityInfoList)
+        private void SetCommodityInfoList(List<CommodityResultCollectionVO> commodityInfoList)
         {
             List<LogonRepCommodityResultCollectionVO> logonRepCommodityList = new List<LogonRepCommodityResultCollectionVO>();
             commodityInfoList.ForEach(delegate(CommodityResultCollectionVO data)

@@ -87,13 +87,13 @@ namespace TimebargainService.Service.TimebargainTradeService
             FirmSumInfoResponseVO firmSumInfoQueryResponseVO =
                 (FirmSumInfoResponseVO)TimebargainMemoryData.GetInstance().TimebargainCommunicates["TimebargainTrader"].GetRepsonseVOByRequestVO(requestVO);
 
-            FirmSumInfoResultVO firmInfoResultVO = null;
+            FirmSumInfoResultVO firmSumInfoResultVO = null;
             // Result is both the status and the returned data, so a null Result is treated as a
             // missing reply.
             if (firmSumInfoQueryResponseVO == null || firmSumInfoQueryResponseVO.Result == null)
             {
                 TimebargainMemoryData.GetInstance().TimebargainLogger.Error("总资金信息查询出错：返回包为空");
-                return firmInfoResultVO;
+                return firmSumInfoResultVO;
             }
             // Only negative codes are failures. The result is stored in the shared memory data
             // before it is logged.
@@ -101,10 +101,10 @@ namespace TimebargainService.Service.TimebargainTradeService
             {
                 TimebargainMemoryData.GetInstance().SetRetMessage(firmSumInfoQueryResponseVO.Result);
                 TimebargainMemoryData.GetInstance().TimebargainLogger.Error(string.Format("总资金信息查询出错：{0}({1})", firmSumInfoQueryResponseVO.Result.RetMessage, firmSumInfoQueryResponseVO.Result.RetCode.ToString()));
-                return firmInfoResultVO;
+                return firmSumInfoResultVO;
             }
-            firmInfoResultVO = firmSumInfoQueryResponseVO.Result;
-            return firmInfoResultVO;
+            firmSumInfoResultVO = firmSumInfoQueryResponseVO.Result;
+            return firmSumInfoResultVO;
         }
     }
 }

@@ -21,7 +21,7 @@ namespace TimebargainService.Service.TimebargainTradeService
         /// <summary>
         /// 同步方式持仓汇总查询
         /// </summary>
-        public List<HoldSumResultCollectionVO> QueryHoldDetailBySync(HoldSumQueryConditionVO holdSumQueryConditionVO)
+        public List<HoldSumResultCollectionVO> QueryHoldSumBySync(HoldSumQueryConditionVO holdSumQueryConditionVO)
         {
             if (holdSumQueryConditionVO == null)
             {
@@ -76,8 +76,8 @@ namespace TimebargainService.Service.TimebargainTradeService
                 // The state must be a WaitCallStateVO holding a HoldSumQueryConditionVO; a bad
                 // cast is only logged and the callback is skipped.
                 WaitCallStateVO waitCallStateVO = (WaitCallStateVO)o;
-                HoldSumQueryConditionVO holdDetailQueryConditionVO =(HoldSumQueryConditionVO)waitCallStateVO.RequestCondition;
-                List<HoldSumResultCollectionVO> holdSumList = QueryHoldDetailBySync(holdDetailQueryConditionVO);
+                HoldSumQueryConditionVO holdSumQueryConditionVO =(HoldSumQueryConditionVO)waitCallStateVO.RequestCondition;
+                List<HoldSumResultCollectionVO> holdSumList = QueryHoldSumBySync(holdSumQueryConditionVO);
                 waitCallStateVO.CallBack(holdSumList);
             }
             catch (Exception ex)
@@ -138,7 +138,7 @@ namespace TimebargainService.Service.TimebargainTradeService
                 lock (userData.HtDataInfo)
                 {
                     userData.HoldSumUpdateTime = holdSumResponseVO.Result.UpdateTime;
-                    return HandleHoldSumInfo(userData, holdSumResponseVO.ResultList.ResultCollection);  ;
+                    return HandleHoldSumInfo(userData, holdSumResponseVO.ResultList.ResultCollection);
                 }
             }
 
@@ -239,11 +239,11 @@ namespace TimebargainService.Service.TimebargainTradeService
             try
             {
                 WaitCallStateVO waitCallStateVO = (WaitCallStateVO)o;
-                HoldSumQueryConditionVO holdDetailQueryConditionVO = (HoldSumQueryConditionVO)waitCallStateVO.RequestCondition;
+                HoldSumQueryConditionVO holdSumQueryConditionVO = (HoldSumQueryConditionVO)waitCallStateVO.RequestCondition;
                 List<HoldSumResultCollectionVO> holdSumList = null;
                 try
                 {
-                    holdSumList = TryQueryHoldSumInfo(holdDetailQueryConditionVO);
+                    holdSumList = TryQueryHoldSumInfo(holdSumQueryConditionVO);
                 }
                 catch (Exception ex)
                 {

@@ -23,8 +23,6 @@ namespace TimebargainService.Service.TimebargainTradeService
         /// <returns>挂单详情</returns>
         public PendingOrderQueryResponseVO PendingOrderQuerySync(PendingOrderQueryConditionVO orderBuySellQtyQueryConditionVO)
         {
-            // The same method name is used for both overloads; the one taking a WaitCallback runs
-            // on the thread pool despite the Sync suffix.
             if (orderBuySellQtyQueryConditionVO == null)
             {
                 TimebargainMemoryData.GetInstance().TimebargainLogger.Error("同步查询挂单详细出错,参数为空");
@@ -46,7 +44,7 @@ namespace TimebargainService.Service.TimebargainTradeService
         /// </summary>
         /// <param name="orderBuySellQtyQueryConditionVO">查询条件</param>
         /// <param name="waitCallback">回调对象</param>
-        public void PendingOrderQuerySync(PendingOrderQueryConditionVO orderBuySellQtyQueryConditionVO, WaitCallback waitCallback)
+        public void PendingOrderQueryAsync(PendingOrderQueryConditionVO orderBuySellQtyQueryConditionVO, WaitCallback waitCallback)
         {
             // A null condition or a null callback is logged with one shared message and the
             // request is dropped without calling back.

@@ -89,8 +89,6 @@ namespace TimebargainService.Service.TimebargainTradeService
             sellCommodityQueryRequestVO.Count = TimebargainMemoryData.GetInstance().SellCommodityCount;
             //调用会员端接口
             SellCommodityQueryResponseVO SellCommodityQueryResponseVO = (SellCommodityQueryResponseVO)TimebargainMemoryData.GetInstance().TimebargainCommunicates["TimebargainTrader"].GetRepsonseVOByRequestVO(sellCommodityQueryRequestVO);
-            //定义返回结果
-            List<SellCommodityResultCollectionVO> commodityPriceConditionList = new List<SellCommodityResultCollectionVO>();
             //处理返回结果
             if (SellCommodityQueryResponseVO == null || SellCommodityQueryResponseVO.ResultList == null)
             {
@@ -106,9 +104,6 @@ namespace TimebargainService.Service.TimebargainTradeService
                 // SellCommodityCount is only updated on success, so after an error the next call
                 // resends the previous count.
                 TimebargainMemoryData.GetInstance().SellCommodityCount = SellCommodityQueryResponseVO.Result.Count;
-                // This list is filled but never returned; callers read the collection from the
-                // returned response instead.
-                commodityPriceConditionList = SellCommodityQueryResponseVO.ResultList.ResultCollection;  
             }
             //返回结果集
 
