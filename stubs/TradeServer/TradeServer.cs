@@ -1,5 +1,5 @@
 // Stand-in for the trade centre, an outside server that can't be had here: it answers the
-// client's XML requests from data.xml by the generic rules of shared/protocol.md.
+// client's XML requests from data.xml by the generic rules of the wire protocol.
 using System;
 using System.Collections.Generic;
 using System.IO;
